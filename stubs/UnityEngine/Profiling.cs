@@ -1,0 +1,25 @@
+// Stand-in for the engine's UnityEngine.Profiling and UnityEngine.Rendering namespaces: samples are not measured.
+namespace UnityEngine.Profiling
+{
+    public static class Profiler
+    {
+        public static void BeginSample(string name)
+        {
+        }
+
+        public static void EndSample()
+        {
+        }
+    }
+}
+
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode
+    {
+        Off = 0,
+        On = 1,
+        TwoSided = 2,
+        ShadowsOnly = 3
+    }
+}

@@ -1,0 +1,125 @@
+// Stand-in for the engine's renderers and sprites: they hold materials, sprites and draw settings; nothing is drawn.
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Renderer : Component
+    {
+        [SerializeField]
+        private Material[] m_Materials = new Material[0];
+        private bool m_OwnMaterials;
+
+        public bool enabled { get; set; } = true;
+
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
+
+        public int sortingOrder { get; set; }
+
+        public string sortingLayerName { get; set; } = "Default";
+
+        public int sortingLayerID { get; set; }
+
+        public Material sharedMaterial
+        {
+            get => m_Materials.Length > 0 ? m_Materials[0] : null;
+            set
+            {
+                m_Materials = m_Materials.Length > 0 ? m_Materials.ToArray() : new Material[1];
+                m_Materials[0] = value;
+                m_OwnMaterials = false;
+            }
+        }
+
+        public Material[] sharedMaterials
+        {
+            get => m_Materials.ToArray();
+            set
+            {
+                m_Materials = value.ToArray();
+                m_OwnMaterials = false;
+            }
+        }
+
+        /// <summary>The renderer's own copy of its materials, made on first use.</summary>
+        public Material material
+        {
+            get => materials.FirstOrDefault();
+            set
+            {
+                sharedMaterial = value;
+                m_OwnMaterials = true;
+            }
+        }
+
+        public Material[] materials
+        {
+            get
+            {
+                if (!m_OwnMaterials)
+                {
+                    m_Materials = m_Materials.Select(m => m == null ? null : new Material(m) { name = m.name + " (Instance)" }).ToArray();
+                    m_OwnMaterials = true;
+                }
+                return m_Materials.ToArray();
+            }
+            set
+            {
+                m_Materials = value.ToArray();
+                m_OwnMaterials = true;
+            }
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public enum SpriteDrawMode
+    {
+        Simple = 0,
+        Sliced = 1,
+        Tiled = 2
+    }
+
+    public sealed class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+        public bool flipX;
+        public bool flipY;
+        public SpriteDrawMode drawMode;
+        public Vector2 size;
+    }
+
+    public sealed class Sprite : Object
+    {
+        private Sprite()
+        {
+        }
+
+        public Texture2D texture { get; private set; }
+
+        public Rect rect { get; private set; }
+
+        public Rect textureRect => rect;
+
+        public Vector2 pivot { get; private set; }
+
+        public float pixelsPerUnit { get; private set; }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f);
+
+        /// <summary>The pivot is given as a fraction of the rect and kept in pixels, as the engine keeps it.</summary>
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+        {
+            return new Sprite
+            {
+                texture = texture,
+                rect = rect,
+                pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height),
+                pixelsPerUnit = pixelsPerUnit,
+                name = texture != null ? texture.name : ""
+            };
+        }
+    }
+}

@@ -1,0 +1,36 @@
+// Stand-in for the engine's Time: advanced by the player loop, a fixed step a frame unless the caller gives another.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float smoothDeltaTime => deltaTime;
+        public static float time { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float fixedTime { get; private set; }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float realtimeSinceStartup { get; private set; }
+        public static float timeSinceLevelLoad => time;
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; private set; }
+
+        internal static void Advance(float step)
+        {
+            frameCount++;
+            unscaledDeltaTime = step;
+            deltaTime = step * timeScale;
+            time += deltaTime;
+            fixedTime = time;
+            unscaledTime += step;
+            realtimeSinceStartup += step;
+        }
+
+        internal static void Reset()
+        {
+            deltaTime = unscaledDeltaTime = time = unscaledTime = fixedTime = realtimeSinceStartup = 0f;
+            timeScale = 1f;
+            frameCount = 0;
+        }
+    }
+}
