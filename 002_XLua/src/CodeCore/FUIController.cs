@@ -1,0 +1,6 @@
+namespace CodeCore
+{
+    public class FUIController
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Entrance
+{
+    public class EntranceUtil
+    {
+    }
+}

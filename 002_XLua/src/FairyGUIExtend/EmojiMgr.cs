@@ -1,0 +1,6 @@
+namespace FairyGUIExtend
+{
+    public class EmojiMgr
+    {
+    }
+}

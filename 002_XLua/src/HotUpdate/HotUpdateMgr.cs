@@ -1,0 +1,6 @@
+namespace HotUpdate
+{
+    public class HotUpdateMgr
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace JalriDor.Common
+{
+    public class CaptureScreen
+    {
+    }
+}

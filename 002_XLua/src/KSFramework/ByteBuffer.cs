@@ -1,0 +1,6 @@
+namespace KSFramework
+{
+    public class ByteBuffer
+    {
+    }
+}

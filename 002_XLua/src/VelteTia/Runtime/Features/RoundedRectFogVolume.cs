@@ -1,0 +1,6 @@
+namespace VelteTia.Runtime.Features
+{
+    public class RoundedRectFogVolume
+    {
+    }
+}

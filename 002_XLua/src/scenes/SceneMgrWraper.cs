@@ -1,0 +1,6 @@
+namespace scenes
+{
+    public class SceneMgrWraper
+    {
+    }
+}
