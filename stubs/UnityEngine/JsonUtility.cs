@@ -2,6 +2,7 @@
 // prefab and ScriptableObject files, which this stand-in keeps as JSON.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
@@ -27,7 +28,10 @@ namespace UnityEngine
             {
                 return "";
             }
-            return JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, Settings);
+            // The engine indents its pretty print by four spaces.
+            var text = new StringWriter();
+            JsonSerializer.Create(Settings).Serialize(new JsonTextWriter(text) { Formatting = prettyPrint ? Formatting.Indented : Formatting.None, Indentation = 4 }, obj);
+            return text.ToString();
         }
 
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
