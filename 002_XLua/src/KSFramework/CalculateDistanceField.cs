@@ -136,7 +136,7 @@ namespace KSFramework
 
                     if (x >= MIN_SIDE && x <= MAX_SIDE && y >= MIN_SIDE && y <= MAX_SIDE)
                     {
-                        float add = i >= 4 ? 1 : 1.414f;
+                        float add = i >= 4 ? 1.414f : 1;
                         float val = disField[curPos.Item1, curPos.Item2] + add;
                         // 0 means not yet reached. A smaller value replaces the old one and the
                         // pixel is queued again.
