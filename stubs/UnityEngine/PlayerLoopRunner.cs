@@ -72,6 +72,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A mouse press at a GUI point (origin top left): one OnGUI pass, in which the GUI.Button holding it returns true.</summary>
+        public static void Click(Vector2 guiPoint)
+        {
+            GUI.PendingClick = guiPoint;
+            SendToAll("OnGUI");
+            GUI.PendingClick = null;
+        }
+
         /// <summary>Destroys every object of the scene at once and sets the clock back to zero.</summary>
         public static void Reset()
         {
