@@ -60,6 +60,8 @@ namespace UnityEngine
         {
         }
 
+        // Scripts may log from worker threads, as in the engine; messages go out one at a time.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private static void Write(LogType type, object message)
         {
             string text = message?.ToString() ?? "Null";
