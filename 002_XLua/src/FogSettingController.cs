@@ -27,6 +27,7 @@ public class FogSettingController : MonoBehaviour
         EnableFog(true);
         // Unity uses density for the exponential fog modes and the start and end distances for
         // linear mode.
+        RenderSettings.fogMode = fogSettingConfig.fogMode;
         RenderSettings.fogColor = fogSettingConfig.fogColor;
         RenderSettings.fogDensity = fogSettingConfig.fogDensity;
         RenderSettings.fogStartDistance = fogSettingConfig.fogStartDistance;

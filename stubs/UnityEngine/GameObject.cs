@@ -136,6 +136,7 @@ namespace UnityEngine
         {
             var component = (Component)Activator.CreateInstance(componentType, true);
             component.Attach(this);
+            SerializedFields.FillNulls(component);
             Components.Add(component);
             return component;
         }

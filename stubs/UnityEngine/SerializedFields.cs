@@ -45,6 +45,23 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>As the engine fills a new component: an empty array or list in each null array or list field.</summary>
+        public static void FillNulls(object target)
+        {
+            foreach (FieldInfo f in Fields(target.GetType()))
+            {
+                Type t = f.FieldType;
+                if (f.GetValue(target) == null && t.IsArray)
+                {
+                    f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
+                }
+                else if (f.GetValue(target) == null && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                {
+                    f.SetValue(target, Activator.CreateInstance(t));
+                }
+            }
+        }
+
         /// <summary>Arrays, lists and [Serializable] classes are copied; engine objects are shared.</summary>
         private static object Copy(object value)
         {

@@ -238,7 +238,7 @@ namespace FensaVio
                     viewportAnchor.y, _camera.nearClipPlane + (worldAnchor - transform.position).magnitude));
 
                 // 计算偏移量
-                Vector3 offset = worldAnchor - adjustedViewportPos;
+                Vector3 offset = worldAnchor - adjustedViewportPos + _stretchOffset;
                 _stretchOffset = offset;
 
                 // 更新计时器
@@ -272,7 +272,7 @@ namespace FensaVio
                     viewportAnchor.y, _camera.nearClipPlane + (worldAnchor - transform.position).magnitude));
 
                 // 计算偏移量
-                Vector3 offset = worldAnchor - adjustedViewportPos;
+                Vector3 offset = worldAnchor - adjustedViewportPos + _stretchOffset;
                 _stretchOffset = offset;
 
                 // 更新计时器
