@@ -124,11 +124,11 @@ public class DownloadTests : SceneTest
         mgr.AddTask(server.Url("hold/n2"), () => { });
         mgr.AddTask(server.Url("hold/d2"), () => { }, null, null, true);
 
-        StepUntil(() => server.Requests.Count == 3);
+        StepUntil(() => server.Requests.Length == 3);
         for (int i = 4; i <= 7; i++)
         {
             server.Release.Release();
-            StepUntil(() => server.Requests.Count == i);
+            StepUntil(() => server.Requests.Length == i);
         }
 
         Assert.Equal(new[] { "hold/n2", "hold/n1", "hold/d2", "hold/d1" }, server.Requests.Skip(3));
@@ -153,7 +153,7 @@ public class DownloadTests : SceneTest
         int frames = 0;
         StepUntil(() => ++frames == 20);
 
-        Assert.Equal(3, server.Requests.Count);
+        Assert.Equal(3, server.Requests.Length);
         Assert.False(File.Exists(Doc("late.bin")));
     }
 
@@ -214,7 +214,7 @@ public class DownloadTests : SceneTest
     {
         SetLuaHooks("hold/");
         GameObject holder = Creater("Fx/Boom");
-        StepUntil(() => server.Requests.Count == 1);
+        StepUntil(() => server.Requests.Length == 1);
         StepUntil(() => progressed > 0, 1f);
 
         UnityEngine.Object.Destroy(holder);
