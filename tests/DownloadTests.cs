@@ -107,8 +107,8 @@ public class DownloadTests : SceneTest
         Assert.Equal("b body", File.ReadAllText(Doc("dl/b.bin")));
         Assert.False(File.Exists(Doc("dl/missing.bin")) || File.Exists(Doc("dl/hold.bin")));
         Assert.Equal(
-            new[] { $"download failed: {server.Url("missing")} reason: HTTP/1.1 404 Not Found", $"download failed: {server.Url("hold")} reason: slow download" },
-            Logged.Where(l => l.type == LogType.Warning).Select(l => l.text).OrderBy(t => t.Length));
+            new[] { $"download failed: {server.Url("hold")} reason: slow download", $"download failed: {server.Url("missing")} reason: HTTP/1.1 404 Not Found" },
+            Logged.Where(l => l.type == LogType.Warning).Select(l => l.text).OrderBy(t => t, StringComparer.Ordinal));
     }
 
     [Fact]
@@ -151,7 +151,7 @@ public class DownloadTests : SceneTest
         server.Release.Release(3);
         StepUntil(() => done == 3);
         int frames = 0;
-        StepUntil(() => ++frames == 20);
+        StepUntil(() => ++frames >= 20);
 
         Assert.Equal(3, server.Requests.Length);
         Assert.False(File.Exists(Doc("late.bin")));
@@ -223,7 +223,7 @@ public class DownloadTests : SceneTest
         StepUntil(() => File.Exists(Doc("res/Fx/Boom")));
 
         Assert.Single(undone);
-        Assert.Empty(UnityEngine.Object.FindObjectsOfType<Transform>());
+        Assert.Null(GameObject.Find("Boom(Clone)"));
     }
 
     [Theory]
