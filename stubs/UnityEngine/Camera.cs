@@ -1,4 +1,6 @@
-// Stand-in for the engine's Camera: view settings as stored values, and point conversions for an orthographic camera.
+// Stand-in for the engine's Camera: view settings as stored values, point conversions for an orthographic camera, and Camera.main found by the MainCamera tag.
+using System.Linq;
+
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -65,5 +67,10 @@ namespace UnityEngine
             var local = new Vector3((position.x - 0.5f) * 2f * m_OrthographicSize * aspect, (position.y - 0.5f) * 2f * m_OrthographicSize, position.z);
             return transform.position + transform.rotation * local;
         }
+
+        /// <summary>The first enabled camera on an active object tagged MainCamera, or null.</summary>
+        public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera")
+            .Select(go => go.GetComponent<Camera>())
+            .FirstOrDefault(c => c != null && c.enabled);
     }
 }

@@ -100,7 +100,8 @@ namespace UnityEngine
         /// <summary>Readers for other file kinds, by extension (".png"), given the file and the requested type.</summary>
         public static readonly Dictionary<string, Func<string, Type, Object>> Readers = new Dictionary<string, Func<string, Type, Object>>
         {
-            [".png"] = Texture2D.ReadFile
+            [".png"] = Texture2D.ReadFile,
+            [".wav"] = AudioClip.ReadFile
         };
 
         public static Object Load(string pathWithoutExtension, Type type)

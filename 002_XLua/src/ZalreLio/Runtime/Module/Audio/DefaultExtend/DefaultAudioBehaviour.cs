@@ -57,10 +57,10 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
                 transformCache.position = followTrans.position;
             }
 
-            // The timer stops while paused. PlayFinish resets it, so the finish callback repeats
-            // every clip length plus delay. A 3 s clip with a 0.5 s delay fires at 3.5 s, 7 s and
-            // so on.
-            if (!pauseAudio)
+            // The timer runs once the clip is loaded and stops while paused. PlayFinish resets it,
+            // so the finish callback repeats every clip length plus delay. A 3 s clip with a 0.5 s
+            // delay fires at 3.5 s, 7 s and so on.
+            if (!pauseAudio && isActive)
             {
                 delayDataTime += elapseSeconds;
                 if (delayDataTime > playFinishTime)

@@ -1,0 +1,22 @@
+// Stand-in for the engine's UnityEngine.Events: listeners added at run time, called in order on Invoke.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent<T0>
+    {
+        private readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) => m_Calls.Add(call);
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (UnityAction<T0> call in m_Calls.ToArray())
+            {
+                call(arg0);
+            }
+        }
+    }
+}
