@@ -84,7 +84,7 @@ namespace FensaVio
             {
                 for (int i = 0; i < _width; i++)
                 {
-                    c = _height * j + i;
+                    c = _width * j + i;
                     if (!_pixelBuffer.ContainsKey(c))
                     {
                         _pixelBuffer.Add(c, false);
@@ -109,7 +109,7 @@ namespace FensaVio
             foreach (KeyValuePair<int, bool> pair in _pixelBuffer)
             {
                 int i = pair.Key % _width;
-                int j = (pair.Key - i) / _height;
+                int j = (pair.Key - i) / _width;
                 // Red 1 is fog and 0 is clear.
                 fogTexture.SetPixel(i, j, new Color(pair.Value ? 1f : 0f, 1f, 1f, 1f));
             }
@@ -158,7 +158,7 @@ namespace FensaVio
                 foreach (KeyValuePair<int, bool> pair in _pixelBuffer)
                 {
                     c = pair.Key % _width;
-                    r = (pair.Key - c) / _height;
+                    r = (pair.Key - c) / _width;
                     fogTexture.SetPixel(c, r, new Color(i >= _totalFrame ? 0f : blur, 1f, 1f, 1f));
                 }
 

@@ -2659,5 +2659,89 @@ namespace XLua
             }
         }
 
+        /// <summary>
+        /// Registers every Push, Get and Update above with the translator of a new environment, so
+        /// each push and get of these types goes through them. An enum's cached table is a
+        /// registry ref of one state, so its ids start again with each environment.
+        /// </summary>
+        public static void Init(LuaEnv luaenv, ObjectTranslator translator)
+        {
+            UnityEngineVideoVideoAudioOutputMode_TypeID = -1;
+            UnityEngineVideoVideoAudioOutputMode_EnumRef = -1;
+            FairyGUIRelationType_TypeID = -1;
+            FairyGUIRelationType_EnumRef = -1;
+            FairyGUIEaseType_TypeID = -1;
+            FairyGUIEaseType_EnumRef = -1;
+            FairyGUIHitTestMode_TypeID = -1;
+            FairyGUIHitTestMode_EnumRef = -1;
+            FairyGUIAlignType_TypeID = -1;
+            FairyGUIAlignType_EnumRef = -1;
+            FairyGUIVertAlignType_TypeID = -1;
+            FairyGUIVertAlignType_EnumRef = -1;
+            FairyGUITweenPropType_TypeID = -1;
+            FairyGUITweenPropType_EnumRef = -1;
+            FairyGUIUIConfigConfigKey_TypeID = -1;
+            FairyGUIUIConfigConfigKey_EnumRef = -1;
+            FairyGUIGPathPointCurveType_TypeID = -1;
+            FairyGUIGPathPointCurveType_EnumRef = -1;
+            FairyGUIBlendMode_TypeID = -1;
+            FairyGUIBlendMode_EnumRef = -1;
+            DGTweeningAutoPlay_TypeID = -1;
+            DGTweeningAutoPlay_EnumRef = -1;
+            DGTweeningAxisConstraint_TypeID = -1;
+            DGTweeningAxisConstraint_EnumRef = -1;
+            DGTweeningEase_TypeID = -1;
+            DGTweeningEase_EnumRef = -1;
+            DGTweeningLogBehaviour_TypeID = -1;
+            DGTweeningLogBehaviour_EnumRef = -1;
+            DGTweeningLoopType_TypeID = -1;
+            DGTweeningLoopType_EnumRef = -1;
+            DGTweeningPathMode_TypeID = -1;
+            DGTweeningPathMode_EnumRef = -1;
+            DGTweeningPathType_TypeID = -1;
+            DGTweeningPathType_EnumRef = -1;
+            DGTweeningRotateMode_TypeID = -1;
+            DGTweeningRotateMode_EnumRef = -1;
+            DGTweeningScrambleMode_TypeID = -1;
+            DGTweeningScrambleMode_EnumRef = -1;
+            DGTweeningTweenType_TypeID = -1;
+            DGTweeningTweenType_EnumRef = -1;
+            DGTweeningUpdateType_TypeID = -1;
+            DGTweeningUpdateType_EnumRef = -1;
+            FluffyUnderwareCurvyCurvyClamping_TypeID = -1;
+            FluffyUnderwareCurvyCurvyClamping_EnumRef = -1;
+
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Vector2>(translator.PushUnityEngineVector2, translator.GetUnityEngineVector2, translator.UpdateUnityEngineVector2);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Vector3>(translator.PushUnityEngineVector3, translator.GetUnityEngineVector3, translator.UpdateUnityEngineVector3);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Vector4>(translator.PushUnityEngineVector4, translator.GetUnityEngineVector4, translator.UpdateUnityEngineVector4);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Color>(translator.PushUnityEngineColor, translator.GetUnityEngineColor, translator.UpdateUnityEngineColor);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Quaternion>(translator.PushUnityEngineQuaternion, translator.GetUnityEngineQuaternion, translator.UpdateUnityEngineQuaternion);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Ray>(translator.PushUnityEngineRay, translator.GetUnityEngineRay, translator.UpdateUnityEngineRay);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Bounds>(translator.PushUnityEngineBounds, translator.GetUnityEngineBounds, translator.UpdateUnityEngineBounds);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Ray2D>(translator.PushUnityEngineRay2D, translator.GetUnityEngineRay2D, translator.UpdateUnityEngineRay2D);
+            translator.RegisterPushAndGetAndUpdate<UnityEngine.Video.VideoAudioOutputMode>(translator.PushUnityEngineVideoVideoAudioOutputMode, translator.GetUnityEngineVideoVideoAudioOutputMode, translator.UpdateUnityEngineVideoVideoAudioOutputMode);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.RelationType>(translator.PushFairyGUIRelationType, translator.GetFairyGUIRelationType, translator.UpdateFairyGUIRelationType);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.EaseType>(translator.PushFairyGUIEaseType, translator.GetFairyGUIEaseType, translator.UpdateFairyGUIEaseType);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.HitTestMode>(translator.PushFairyGUIHitTestMode, translator.GetFairyGUIHitTestMode, translator.UpdateFairyGUIHitTestMode);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.AlignType>(translator.PushFairyGUIAlignType, translator.GetFairyGUIAlignType, translator.UpdateFairyGUIAlignType);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.VertAlignType>(translator.PushFairyGUIVertAlignType, translator.GetFairyGUIVertAlignType, translator.UpdateFairyGUIVertAlignType);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.TweenPropType>(translator.PushFairyGUITweenPropType, translator.GetFairyGUITweenPropType, translator.UpdateFairyGUITweenPropType);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.UIConfig.ConfigKey>(translator.PushFairyGUIUIConfigConfigKey, translator.GetFairyGUIUIConfigConfigKey, translator.UpdateFairyGUIUIConfigConfigKey);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.GPathPoint.CurveType>(translator.PushFairyGUIGPathPointCurveType, translator.GetFairyGUIGPathPointCurveType, translator.UpdateFairyGUIGPathPointCurveType);
+            translator.RegisterPushAndGetAndUpdate<FairyGUI.BlendMode>(translator.PushFairyGUIBlendMode, translator.GetFairyGUIBlendMode, translator.UpdateFairyGUIBlendMode);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.AutoPlay>(translator.PushDGTweeningAutoPlay, translator.GetDGTweeningAutoPlay, translator.UpdateDGTweeningAutoPlay);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.AxisConstraint>(translator.PushDGTweeningAxisConstraint, translator.GetDGTweeningAxisConstraint, translator.UpdateDGTweeningAxisConstraint);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.Ease>(translator.PushDGTweeningEase, translator.GetDGTweeningEase, translator.UpdateDGTweeningEase);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.LogBehaviour>(translator.PushDGTweeningLogBehaviour, translator.GetDGTweeningLogBehaviour, translator.UpdateDGTweeningLogBehaviour);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.LoopType>(translator.PushDGTweeningLoopType, translator.GetDGTweeningLoopType, translator.UpdateDGTweeningLoopType);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.PathMode>(translator.PushDGTweeningPathMode, translator.GetDGTweeningPathMode, translator.UpdateDGTweeningPathMode);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.PathType>(translator.PushDGTweeningPathType, translator.GetDGTweeningPathType, translator.UpdateDGTweeningPathType);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.RotateMode>(translator.PushDGTweeningRotateMode, translator.GetDGTweeningRotateMode, translator.UpdateDGTweeningRotateMode);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.ScrambleMode>(translator.PushDGTweeningScrambleMode, translator.GetDGTweeningScrambleMode, translator.UpdateDGTweeningScrambleMode);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.TweenType>(translator.PushDGTweeningTweenType, translator.GetDGTweeningTweenType, translator.UpdateDGTweeningTweenType);
+            translator.RegisterPushAndGetAndUpdate<DG.Tweening.UpdateType>(translator.PushDGTweeningUpdateType, translator.GetDGTweeningUpdateType, translator.UpdateDGTweeningUpdateType);
+            translator.RegisterPushAndGetAndUpdate<FluffyUnderware.Curvy.CurvyClamping>(translator.PushFluffyUnderwareCurvyCurvyClamping, translator.GetFluffyUnderwareCurvyCurvyClamping, translator.UpdateFluffyUnderwareCurvyCurvyClamping);
+        }
+
 	}
 }
