@@ -47,6 +47,17 @@ public class LuaRuntimeTests : SceneTest
     }
 
     [Fact]
+    public void LuaBuildsALandAreaMapPaintsAreasAndReadsColourIdsBack()
+    {
+        RunLuaFile("landarea.lua", 10);
+
+        Assert.Equal(new[] { "colour ids\t1\t2\t0" }, LuaLines);
+        LandAreaMgr map = GameObject.Find("LandArea").GetComponent<LandAreaMgr>();
+        Assert.Equal(16, map.PaintData.Count(id => id == 1));
+        Assert.Equal(9, map.PaintData.Count(id => id == 2));
+    }
+
+    [Fact]
     public void FogFadeCallsLuaBackWhenItEnds()
     {
         string folder = Path.Combine(Path.GetTempPath(), "fog-" + Guid.NewGuid().ToString("N"));
