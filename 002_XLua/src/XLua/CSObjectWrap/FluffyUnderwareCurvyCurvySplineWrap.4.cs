@@ -719,7 +719,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
             
-                
+                gen_to_be_invoked.ApplyControlPointsNames(  );
                 
                 return 0;
             } catch(System.Exception gen_e) {

@@ -758,6 +758,66 @@ namespace XLua.CSObjectWrap
             }
         }
         
+        [MonoPInvokeCallbackAttribute(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_SetFromString(IntPtr L)
+        {
+			try {
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+			
+                {
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    string _fieldAndValue = LuaAPI.lua_tostring(L, 2);
+                    
+                    gen_to_be_invoked.SetFromString( _fieldAndValue );
+                    
+                    return 0;
+                }
+                
+            } catch(System.Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_CompareTo(IntPtr L)
+        {
+			try {
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+			
+                {
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    object _obj = translator.GetObject(L, 2, typeof(object));
+                    
+                        int gen_ret = gen_to_be_invoked.CompareTo( _obj );
+                        LuaAPI.xlua_pushinteger(L, gen_ret);
+                    
+                    return 1;
+                }
+                
+            } catch(System.Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_Start(IntPtr L)
+        {
+			try {
+				ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+			
+                {
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    
+                    gen_to_be_invoked.Start(  );
+                    
+                    return 0;
+                }
+                
+            } catch(System.Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+        }
+        
 		
 		
 		

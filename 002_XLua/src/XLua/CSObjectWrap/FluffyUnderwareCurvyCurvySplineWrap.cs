@@ -334,6 +334,180 @@ namespace XLua.CSObjectWrap
             
         }
         
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int _m_Bezier_xlua_st_(RealStatePtr L)
+        {
+            try {
+			    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                {
+                    UnityEngine.Vector3 _T0;translator.Get(L, 1, out _T0);
+                    UnityEngine.Vector3 _P0;translator.Get(L, 2, out _P0);
+                    UnityEngine.Vector3 _P1;translator.Get(L, 3, out _P1);
+                    UnityEngine.Vector3 _T1;translator.Get(L, 4, out _T1);
+                    float _f = (float)LuaAPI.lua_tonumber(L, 5);
+                    
+                        UnityEngine.Vector3 gen_ret = FluffyUnderware.Curvy.CurvySpline.Bezier( _T0, _P0, _P1, _T1, _f );
+                        ObjectTranslator_Gen.PushUnityEngineVector3(translator, L, gen_ret);
+                    
+                    
+                    
+                    return 1;
+                }
+                
+            }
+            catch (Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+            
+        }
+        
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int _m_BezierTangent_xlua_st_(RealStatePtr L)
+        {
+            try {
+			    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                {
+                    UnityEngine.Vector3 _T0;translator.Get(L, 1, out _T0);
+                    UnityEngine.Vector3 _P0;translator.Get(L, 2, out _P0);
+                    UnityEngine.Vector3 _P1;translator.Get(L, 3, out _P1);
+                    UnityEngine.Vector3 _T1;translator.Get(L, 4, out _T1);
+                    float _f = (float)LuaAPI.lua_tonumber(L, 5);
+                    
+                        UnityEngine.Vector3 gen_ret = FluffyUnderware.Curvy.CurvySpline.BezierTangent( _T0, _P0, _P1, _T1, _f );
+                        ObjectTranslator_Gen.PushUnityEngineVector3(translator, L, gen_ret);
+                    
+                    
+                    
+                    return 1;
+                }
+                
+            }
+            catch (Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+            
+        }
+        
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int _m_CatmullRom_xlua_st_(RealStatePtr L)
+        {
+            try {
+			    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                {
+                    UnityEngine.Vector3 _T0;translator.Get(L, 1, out _T0);
+                    UnityEngine.Vector3 _P0;translator.Get(L, 2, out _P0);
+                    UnityEngine.Vector3 _P1;translator.Get(L, 3, out _P1);
+                    UnityEngine.Vector3 _T1;translator.Get(L, 4, out _T1);
+                    float _f = (float)LuaAPI.lua_tonumber(L, 5);
+                    
+                        UnityEngine.Vector3 gen_ret = FluffyUnderware.Curvy.CurvySpline.CatmullRom( _T0, _P0, _P1, _T1, _f );
+                        ObjectTranslator_Gen.PushUnityEngineVector3(translator, L, gen_ret);
+                    
+                    
+                    
+                    return 1;
+                }
+                
+            }
+            catch (Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+            
+        }
+        
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int _m_CatmullRomTangent_xlua_st_(RealStatePtr L)
+        {
+            try {
+			    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                {
+                    UnityEngine.Vector3 _T0;translator.Get(L, 1, out _T0);
+                    UnityEngine.Vector3 _P0;translator.Get(L, 2, out _P0);
+                    UnityEngine.Vector3 _P1;translator.Get(L, 3, out _P1);
+                    UnityEngine.Vector3 _T1;translator.Get(L, 4, out _T1);
+                    float _f = (float)LuaAPI.lua_tonumber(L, 5);
+                    
+                        UnityEngine.Vector3 gen_ret = FluffyUnderware.Curvy.CurvySpline.CatmullRomTangent( _T0, _P0, _P1, _T1, _f );
+                        ObjectTranslator_Gen.PushUnityEngineVector3(translator, L, gen_ret);
+                    
+                    
+                    
+                    return 1;
+                }
+                
+            }
+            catch (Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+            
+        }
+        
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int _m_TCB_xlua_st_(RealStatePtr L)
+        {
+            try {
+			    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                {
+                    UnityEngine.Vector3 _T0;translator.Get(L, 1, out _T0);
+                    UnityEngine.Vector3 _P0;translator.Get(L, 2, out _P0);
+                    UnityEngine.Vector3 _P1;translator.Get(L, 3, out _P1);
+                    UnityEngine.Vector3 _T1;translator.Get(L, 4, out _T1);
+                    float _f = (float)LuaAPI.lua_tonumber(L, 5);
+                    float _FT0 = (float)LuaAPI.lua_tonumber(L, 6);
+                    float _FC0 = (float)LuaAPI.lua_tonumber(L, 7);
+                    float _FB0 = (float)LuaAPI.lua_tonumber(L, 8);
+                    float _FT1 = (float)LuaAPI.lua_tonumber(L, 9);
+                    float _FC1 = (float)LuaAPI.lua_tonumber(L, 10);
+                    float _FB1 = (float)LuaAPI.lua_tonumber(L, 11);
+                    
+                        UnityEngine.Vector3 gen_ret = FluffyUnderware.Curvy.CurvySpline.TCB( _T0, _P0, _P1, _T1, _f, _FT0, _FC0, _FB0, _FT1, _FC1, _FB1 );
+                        ObjectTranslator_Gen.PushUnityEngineVector3(translator, L, gen_ret);
+                    
+                    
+                    
+                    return 1;
+                }
+                
+            }
+            catch (Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+            
+        }
+        
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int _m_TCBTangent_xlua_st_(RealStatePtr L)
+        {
+            try {
+			    ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                {
+                    UnityEngine.Vector3 _T0;translator.Get(L, 1, out _T0);
+                    UnityEngine.Vector3 _P0;translator.Get(L, 2, out _P0);
+                    UnityEngine.Vector3 _P1;translator.Get(L, 3, out _P1);
+                    UnityEngine.Vector3 _T1;translator.Get(L, 4, out _T1);
+                    float _f = (float)LuaAPI.lua_tonumber(L, 5);
+                    float _FT0 = (float)LuaAPI.lua_tonumber(L, 6);
+                    float _FC0 = (float)LuaAPI.lua_tonumber(L, 7);
+                    float _FB0 = (float)LuaAPI.lua_tonumber(L, 8);
+                    float _FT1 = (float)LuaAPI.lua_tonumber(L, 9);
+                    float _FC1 = (float)LuaAPI.lua_tonumber(L, 10);
+                    float _FB1 = (float)LuaAPI.lua_tonumber(L, 11);
+                    
+                        UnityEngine.Vector3 gen_ret = FluffyUnderware.Curvy.CurvySpline.TCBTangent( _T0, _P0, _P1, _T1, _f, _FT0, _FC0, _FB0, _FT1, _FC1, _FB1 );
+                        ObjectTranslator_Gen.PushUnityEngineVector3(translator, L, gen_ret);
+                    
+                    
+                    
+                    return 1;
+                }
+                
+            }
+            catch (Exception gen_e) {
+                return LuaAPI.luaL_error(L, "c# exception:" + gen_e);
+            }
+            
+        }
+        
         
         
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]

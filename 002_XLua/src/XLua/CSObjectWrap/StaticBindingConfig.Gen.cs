@@ -1,5 +1,343 @@
 namespace XLua.CSObjectWrap {
     public partial class FluffyUnderwareCurvyCurvySplineWrap {
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Interpolation(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.Push(L, gen_to_be_invoked.Interpolation);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_RestrictTo2D(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.RestrictTo2D);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Restricted2DPlane(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.Push(L, gen_to_be_invoked.Restricted2DPlane);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_AutoHandleDistance(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushnumber(L, gen_to_be_invoked.AutoHandleDistance);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Closed(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.Closed);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_AutoEndTangents(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.AutoEndTangents);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Orientation(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.Push(L, gen_to_be_invoked.Orientation);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_UpdateIn(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.Push(L, gen_to_be_invoked.UpdateIn);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_GizmoColor(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.PushUnityEngineColor(L, gen_to_be_invoked.GizmoColor);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_GizmoSelectionColor(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.PushUnityEngineColor(L, gen_to_be_invoked.GizmoSelectionColor);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_CacheDensity(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.xlua_pushinteger(L, gen_to_be_invoked.CacheDensity);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_MaxPointsPerUnit(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushnumber(L, gen_to_be_invoked.MaxPointsPerUnit);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_TangentCachingMode(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.Push(L, gen_to_be_invoked.TangentCachingMode);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_UsePooling(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.UsePooling);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_UseThreading(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.UseThreading);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_CheckTransform(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.CheckTransform);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Tension(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushnumber(L, gen_to_be_invoked.Tension);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Continuity(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushnumber(L, gen_to_be_invoked.Continuity);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Bias(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushnumber(L, gen_to_be_invoked.Bias);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_BSplineDegree(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.xlua_pushinteger(L, gen_to_be_invoked.BSplineDegree);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_IsBSplineClamped(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.IsBSplineClamped);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_IsInitialized(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.lua_pushboolean(L, gen_to_be_invoked.IsInitialized);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Bounds(System.IntPtr L)
+        {
+			try {
+			        ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    translator.PushUnityEngineBounds(L, gen_to_be_invoked.Bounds);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_Count(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.xlua_pushinteger(L, gen_to_be_invoked.Count);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_ControlPointCount(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.xlua_pushinteger(L, gen_to_be_invoked.ControlPointCount);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _g_get_CacheSize(System.IntPtr L)
+        {
+			try {
+			        var translator = ObjectTranslatorPool.Instance.Find(L);
+                    FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                    XLua.LuaDLL.Lua.xlua_pushinteger(L, gen_to_be_invoked.CacheSize);
+                } catch (System.Exception gen_e) {
+                    return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+                }
+            return 1;
+        }
+        
          /// <summary>
          /// The callback attribute lets AOT builds such as IL2CPP hand this static method to native
          /// Lua as a C function pointer. Every wrapper in this class carries it, so keep it, and
@@ -620,6 +958,96 @@ namespace XLua.CSObjectWrap {
                 // replaces the spline's current event object and every listener it held. Use the
                 // getter and add listeners to the returned object to keep the existing ones.
                 gen_to_be_invoked.OnRefresh = (FluffyUnderware.Curvy.CurvySplineEvent)translator.GetObject(L, 2, typeof(FluffyUnderware.Curvy.CurvySplineEvent));
+            
+            } catch(System.Exception gen_e) {
+                return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+            }
+            return 0;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _s_set_OnInitialized(System.IntPtr L)
+        {
+		    try {
+            
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                gen_to_be_invoked.OnInitialized = (FluffyUnderware.Curvy.CurvySplineEvent)translator.GetObject(L, 2, typeof(FluffyUnderware.Curvy.CurvySplineEvent));
+            
+            } catch(System.Exception gen_e) {
+                return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+            }
+            return 0;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _s_set_OnAfterControlPointChanges(System.IntPtr L)
+        {
+		    try {
+            
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                gen_to_be_invoked.OnAfterControlPointChanges = (FluffyUnderware.Curvy.CurvySplineEvent)translator.GetObject(L, 2, typeof(FluffyUnderware.Curvy.CurvySplineEvent));
+            
+            } catch(System.Exception gen_e) {
+                return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+            }
+            return 0;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _s_set_OnBeforeControlPointAdd(System.IntPtr L)
+        {
+		    try {
+            
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                gen_to_be_invoked.OnBeforeControlPointAdd = (FluffyUnderware.Curvy.CurvySplineEvent)translator.GetObject(L, 2, typeof(FluffyUnderware.Curvy.CurvySplineEvent));
+            
+            } catch(System.Exception gen_e) {
+                return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+            }
+            return 0;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _s_set_OnAfterControlPointAdd(System.IntPtr L)
+        {
+		    try {
+            
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                gen_to_be_invoked.OnAfterControlPointAdd = (FluffyUnderware.Curvy.CurvySplineEvent)translator.GetObject(L, 2, typeof(FluffyUnderware.Curvy.CurvySplineEvent));
+            
+            } catch(System.Exception gen_e) {
+                return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+            }
+            return 0;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _s_set_OnBeforeControlPointDelete(System.IntPtr L)
+        {
+		    try {
+            
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                gen_to_be_invoked.OnBeforeControlPointDelete = (FluffyUnderware.Curvy.CurvySplineEvent)translator.GetObject(L, 2, typeof(FluffyUnderware.Curvy.CurvySplineEvent));
+            
+            } catch(System.Exception gen_e) {
+                return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
+            }
+            return 0;
+        }
+        
+        [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
+        private static int _s_set_ShowGizmos(System.IntPtr L)
+        {
+		    try {
+            
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+                FluffyUnderware.Curvy.CurvySpline gen_to_be_invoked = (FluffyUnderware.Curvy.CurvySpline)translator.FastGetCSObj(L, 1);
+                gen_to_be_invoked.ShowGizmos = XLua.LuaDLL.Lua.lua_toboolean(L, 2);
             
             } catch(System.Exception gen_e) {
                 return XLua.LuaDLL.Lua.luaL_error(L, "c# exception:" + gen_e);
