@@ -24,7 +24,6 @@ namespace UnityEngine
             set => m_Extents = value;
         }
 
-        public Vector3 size => m_Extents * 2f;
         public Vector3 min => m_Center - m_Extents;
         public Vector3 max => m_Center + m_Extents;
 

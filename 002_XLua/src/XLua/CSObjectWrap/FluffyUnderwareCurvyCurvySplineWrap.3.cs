@@ -337,21 +337,6 @@ namespace XLua.CSObjectWrap
                         
                         return 1;
                     }
-                    // This is the varargs form. GetParams reads every argument from slot 2 up to
-                    // the top as a Vector3 and packs them into one array. LUA_TNONE in slot 2
-                    // would admit an empty list, but a call with no arguments has already returned
-                    // through the first branch.
-                    if(LuaAPI.lua_gettop(L) >= 1&& (LuaTypes.LUA_TNONE == LuaAPI.lua_type(L, 2) || translator.Assignable<UnityEngine.Vector3>(L, 2))) 
-                    {
-                        UnityEngine.Vector3[] _posArray = translator.GetParams<UnityEngine.Vector3>(L, 2);
-                        
-                            FluffyUnderware.Curvy.CurvySplineSegment[] gen_ret = gen_to_be_invoked.Add( _posArray );
-                            translator.Push(L, gen_ret);
-                        
-                        
-                        
-                        return 1;
-                    }
                     // The three-slot form needs a Vector3 in slot 2 and a Space in slot 3, and
                     // returns one segment.
                     if(LuaAPI.lua_gettop(L) == 3 && translator.Assignable<UnityEngine.Vector3>(L, 2) && translator.Assignable<UnityEngine.Space>(L, 3)) 
@@ -374,6 +359,21 @@ namespace XLua.CSObjectWrap
                         UnityEngine.Space _space;translator.Get(L, 3, out _space);
                         
                             FluffyUnderware.Curvy.CurvySplineSegment[] gen_ret = gen_to_be_invoked.Add( _positions, _space );
+                            translator.Push(L, gen_ret);
+                        
+                        
+                        
+                        return 1;
+                    }
+                    // This is the varargs form. GetParams reads every argument from slot 2 up to
+                    // the top as a Vector3 and packs them into one array. LUA_TNONE in slot 2
+                    // would admit an empty list, but a call with no arguments has already returned
+                    // through the first branch.
+                    if(LuaAPI.lua_gettop(L) >= 1&& (LuaTypes.LUA_TNONE == LuaAPI.lua_type(L, 2) || translator.Assignable<UnityEngine.Vector3>(L, 2))) 
+                    {
+                        UnityEngine.Vector3[] _posArray = translator.GetParams<UnityEngine.Vector3>(L, 2);
+                        
+                            FluffyUnderware.Curvy.CurvySplineSegment[] gen_ret = gen_to_be_invoked.Add( _posArray );
                             translator.Push(L, gen_ret);
                         
                         
