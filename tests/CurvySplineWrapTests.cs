@@ -66,6 +66,8 @@ spline:Add(Vector3(0, 0, 0), Vector3(10, 0, 0), Vector3(10, 0, 10))
     [InlineData("return S(spline:TFToSegment(1.25) == spline[1], spline:TFToSegment(1.25, Curvy.CurvyClamping.Loop) == spline[0])", "true true")]
     [InlineData("return S(spline:ClampDistance(25, 0, Curvy.CurvyClamping.Loop))", "5.0 0")]
     [InlineData("return string.format('%.2f %.2f', spline:GetNearestPointTF(Vector3(0, 0, 1), Space.Self), spline:GetNearestPointTF(Vector3(0, 0, 1), 1, 1))", "0.00 0.55")]
+    [InlineData("return S(spline:GetNearestPointTF(Vector3(0, 0, 1), 1) == spline:GetNearestPointTF(Vector3(0, 0, 1), Space.Self))", "true")]
+    [InlineData("spline.Closed = 0 return S(spline.Closed)", "true")]
     [InlineData("return S(spline:InterpolateAndGetTangent(0.75))", "(10.00, 0.00, 5.00) (0.00, 0.00, 1.00)")]
     [InlineData("return S(spline:IsPlanar()) .. ' ' .. S(spline:IsPlanar(Curvy.CurvyPlane.XY))", "true false true false false")]
     [InlineData("spline:SetFromString('Closed=true') return S(spline.Closed, spline.Count, string.format('%.3f', spline.Length))", "true 3 34.142")]
