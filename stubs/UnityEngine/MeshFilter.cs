@@ -1,0 +1,7 @@
+// Stand-in for the engine's MeshFilter: the type the bindings register; no file calls a member of it.
+namespace UnityEngine
+{
+    public sealed class MeshFilter : Component
+    {
+    }
+}
