@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
+namespace XLua.CSObjectWrap
+{
+    using Utils = XLua.Utils;
+    public class FairyGUIRelationTypeWrap
+    {
+		public static void __Register(RealStatePtr L)
+        {
+			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+			System.Type type = typeof(FairyGUI.RelationType);
+			Utils.BeginObjectRegister(type, L, translator, 0, 0, 0, 0, -1);
+			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
+
+            Utils.BeginClassRegister(type, L, null, 26, 0, 0);
+			Utils.RegisterEnumType(L, typeof(FairyGUI.RelationType));
+			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.EndClassRegister(type, L, translator);
+        }
+		
+		[MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int __CastFrom(RealStatePtr L)
+        {
+			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+			LuaTypes lua_type = LuaAPI.lua_type(L, 1);
+			if(lua_type == LuaTypes.LUA_TNUMBER)
+			{
+				translator.PushFairyGUIRelationType(L, (FairyGUI.RelationType)LuaAPI.xlua_tointeger(L, 1));
+			}
+			else if(lua_type == LuaTypes.LUA_TSTRING)
+			{
+				try {
+				    translator.TranslateToEnumToTop(L, typeof(FairyGUI.RelationType), 1);
+				} catch(System.Exception e) {
+					return LuaAPI.luaL_error(L, "cast to " + typeof(FairyGUI.RelationType) + " exception:" + e);
+				}
+			}
+			else
+			{
+				return LuaAPI.luaL_error(L, "invalid lua type for FairyGUI.RelationType! Expect number or string, got + " + lua_type);
+			}
+            return 1;
+        }
+    }
+}

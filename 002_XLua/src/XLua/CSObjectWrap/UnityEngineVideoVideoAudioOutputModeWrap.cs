@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
+namespace XLua.CSObjectWrap
+{
+    using Utils = XLua.Utils;
+    public class UnityEngineVideoVideoAudioOutputModeWrap
+    {
+		public static void __Register(RealStatePtr L)
+        {
+			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+			System.Type type = typeof(UnityEngine.Video.VideoAudioOutputMode);
+			Utils.BeginObjectRegister(type, L, translator, 0, 0, 0, 0, -1);
+			Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
+
+            Utils.BeginClassRegister(type, L, null, 5, 0, 0);
+			Utils.RegisterEnumType(L, typeof(UnityEngine.Video.VideoAudioOutputMode));
+			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.EndClassRegister(type, L, translator);
+        }
+		
+		[MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        static int __CastFrom(RealStatePtr L)
+        {
+			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+			LuaTypes lua_type = LuaAPI.lua_type(L, 1);
+			if(lua_type == LuaTypes.LUA_TNUMBER)
+			{
+				translator.PushUnityEngineVideoVideoAudioOutputMode(L, (UnityEngine.Video.VideoAudioOutputMode)LuaAPI.xlua_tointeger(L, 1));
+			}
+			else if(lua_type == LuaTypes.LUA_TSTRING)
+			{
+				try {
+				    translator.TranslateToEnumToTop(L, typeof(UnityEngine.Video.VideoAudioOutputMode), 1);
+				} catch(System.Exception e) {
+					return LuaAPI.luaL_error(L, "cast to " + typeof(UnityEngine.Video.VideoAudioOutputMode) + " exception:" + e);
+				}
+			}
+			else
+			{
+				return LuaAPI.luaL_error(L, "invalid lua type for UnityEngine.Video.VideoAudioOutputMode! Expect number or string, got + " + lua_type);
+			}
+            return 1;
+        }
+    }
+}
