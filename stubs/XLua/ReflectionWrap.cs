@@ -45,6 +45,27 @@ namespace XLua
         internal static void Register(IntPtr L, Type type, ObjectTranslator translator)
         {
             Utils.BeginObjectRegister(type, L, translator, 0, 0, 0, 0);
+            SetMetas(L, type);
+            Utils.EndObjectRegister(type, L, translator, null, null, null,
+                type.IsArray ? StaticLuaCallbacks.ArrayIndexer : null, type.IsArray ? StaticLuaCallbacks.ArrayNewIndexer : null, s_ObjGet, s_ObjSet);
+
+            lua_CSFunction creator = Creator(type, out long ctor);
+            Utils.BeginClassRegister(type, L, creator, ctor, 0);
+            LuaAPI.lua_createtable(L, 0, 0);
+            LuaAPI.lua_createtable(L, 0, 0);
+            Utils.EndClassRegister(type, L, null, s_ClsGet, s_ClsSet);
+        }
+
+        // What a generated wrapper does not list is reached as for a type without one: these lookups
+        // behind its indexers, the operators of SetMetas and the constructors of Creator.
+        internal static lua_CSFunction ObjLookup => s_ObjGet;
+        internal static lua_CSFunction ObjSetLookup => s_ObjSet;
+        internal static lua_CSFunction ClsLookup => s_ClsGet;
+        internal static lua_CSFunction ClsSetLookup => s_ClsSet;
+
+        /// <summary>Puts the type's operators (and a delegate's call) in the object metatable being registered.</summary>
+        internal static void SetMetas(IntPtr L, Type type)
+        {
             foreach (var (op, meta) in s_Operators)
             {
                 var (kind, id) = Find(type, op, true);
@@ -57,14 +78,14 @@ namespace XLua
             {
                 SetFunction(L, Utils.OBJ_META_IDX, "__call", s_Call, Find(type, "Invoke", false).id);
             }
-            Utils.EndObjectRegister(type, L, translator, null, null, null,
-                type.IsArray ? StaticLuaCallbacks.ArrayIndexer : null, type.IsArray ? StaticLuaCallbacks.ArrayNewIndexer : null, s_ObjGet, s_ObjSet);
+        }
 
+        /// <summary>The call that creates the type from Lua and its upvalue, or null when Lua may not create it.</summary>
+        internal static lua_CSFunction Creator(Type type, out long ctor)
+        {
             bool creatable = !type.IsAbstract && !type.IsInterface && !ObjectTranslator.IsDelegate(type) && (type.IsValueType || type.GetConstructors().Length > 0);
-            Utils.BeginClassRegister(type, L, creatable ? s_Call : null, creatable ? Find(type, ".ctor", true).id : 0, 0);
-            LuaAPI.lua_createtable(L, 0, 0);
-            LuaAPI.lua_createtable(L, 0, 0);
-            Utils.EndClassRegister(type, L, null, s_ClsGet, s_ClsSet);
+            ctor = creatable ? Find(type, ".ctor", true).id : 0;
+            return creatable ? s_Call : null;
         }
 
         static void SetFunction(IntPtr L, int idx, string name, lua_CSFunction f, int id)

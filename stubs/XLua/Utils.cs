@@ -33,11 +33,13 @@ namespace XLua
 
         /// <summary>
         /// Finishes the object metatable: a member not found among the type's own falls to the
-        /// indexers, then to the base type's metatable (base_type, or the type's base class).
+        /// indexers, then to reflection, then to the base type's metatable (base_type, or the
+        /// type's base class). Operators the type has are set by reflection.
         /// </summary>
         public static void EndObjectRegister(Type type, IntPtr L, ObjectTranslator translator, lua_CSFunction csIndexer, lua_CSFunction csNewIndexer, Type base_type, lua_CSFunction arrayIndexer, lua_CSFunction arrayNewIndexer)
         {
-            EndObjectRegister(type, L, translator, csIndexer, csNewIndexer, base_type ?? type.BaseType, arrayIndexer, arrayNewIndexer, null, null);
+            ReflectionWrap.SetMetas(L, type);
+            EndObjectRegister(type, L, translator, csIndexer, csNewIndexer, base_type ?? type.BaseType, arrayIndexer, arrayNewIndexer, ReflectionWrap.ObjLookup, ReflectionWrap.ObjSetLookup);
         }
 
         internal static void EndObjectRegister(Type type, IntPtr L, ObjectTranslator translator, lua_CSFunction csIndexer, lua_CSFunction csNewIndexer, Type baseType, lua_CSFunction arrayIndexer, lua_CSFunction arrayNewIndexer, lua_CSFunction lookup, lua_CSFunction setLookup)
@@ -92,7 +94,9 @@ namespace XLua
 
         public static void BeginClassRegister(Type type, IntPtr L, lua_CSFunction creator, int class_field_count, int static_getter_count, int static_setter_count)
         {
-            BeginClassRegister(type, L, creator, 0, class_field_count);
+            long ctor = 0;
+            creator = creator ?? ReflectionWrap.Creator(type, out ctor);
+            BeginClassRegister(type, L, creator, ctor, class_field_count);
             LuaAPI.lua_createtable(L, 0, static_getter_count);
             LuaAPI.lua_createtable(L, 0, static_setter_count);
         }
@@ -121,10 +125,10 @@ namespace XLua
             }
         }
 
-        /// <summary>Finishes the class table: a static member not found among the type's own falls to the base class table.</summary>
+        /// <summary>Finishes the class table: a static member not found among the type's own falls to reflection, then to the base class table.</summary>
         public static void EndClassRegister(Type type, IntPtr L, ObjectTranslator translator)
         {
-            EndClassRegister(type, L, type.BaseType, null, null);
+            EndClassRegister(type, L, type.BaseType, ReflectionWrap.ClsLookup, ReflectionWrap.ClsSetLookup);
         }
 
         internal static void EndClassRegister(Type type, IntPtr L, Type baseType, lua_CSFunction lookup, lua_CSFunction setLookup)

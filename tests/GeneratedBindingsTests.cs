@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using XLua;
+using Xunit;
+
+public class GeneratedBindingsTests : SceneTest
+{
+    private string[] LuaLines => Logged.Select(l => l.text).Where(t => t.StartsWith("LUA: ")).Select(t => t.Substring(5)).ToArray();
+
+    /// <summary>Runs a Lua file of tests/lua through GameMain, as the host does, until it quits or the frames run out.</summary>
+    private static void RunLuaFile(string file, int frames)
+    {
+        new GameObject("GameMain", typeof(GameMain)).GetComponent<GameMain>().luaFile = Path.Combine(AppContext.BaseDirectory, "lua", file);
+        PlayerLoopRunner.Run(frames);
+    }
+
+    private static object[] Lua(string chunk)
+    {
+        using (var env = new LuaEnv())
+        {
+            return env.DoString(chunk);
+        }
+    }
+
+    [Fact]
+    public void LuaReachesEnumsAndAWrappedClassThroughTheRegister()
+    {
+        RunLuaFile("bindings.lua", 10);
+
+        Assert.Equal(new[] { "blend\tAdd\ttrue", "axis\tY\ttrue" }, LuaLines.Take(2).ToArray());
+        Assert.StartsWith("bad axis\tfalse\t", LuaLines[2]);
+        Assert.EndsWith("invalid string for DG.Tweening.AxisConstraint!", LuaLines[2]);
+        Assert.Equal("zoom\ttrue\ttrue", LuaLines[3]);
+    }
+
+    [Fact]
+    public void LuaFadesAMaterialAndACoroutineTableWaitsForTheEnd()
+    {
+        RunLuaFile("fade.lua", 60);
+
+        // Made on frame 1, the tween moves from frame 2 on: 30 frames of 1/60 s end it on frame 31, and only
+        // then is the alpha set; the coroutine sees it in the same frame.
+        Assert.Equal(new[] { "faded\t31\t0.5\t0.20" }, LuaLines);
+        Assert.True(PlayerLoopRunner.QuitRequested);
+        Assert.Equal(0.2f, GameObject.Find("faded").GetComponent<MeshRenderer>().sharedMaterial.color.a, 4);
+    }
+
+    [Fact]
+    public void ANewLuaEnvRunsTheRegisterAndTheTranslatorInit()
+    {
+        // The register's wrapper refuses a combination of names, which the reflection fallback would parse;
+        // the translator's init lets a table stand for a Vector3.
+        object[] results = Lua(@"
+            local ok, err = pcall(CS.DG.Tweening.AxisConstraint.__CastFrom, 'X, Y')
+            return ok, err, CS.UnityEngine.Vector3.Distance({x = 0, y = 0, z = 0}, {x = 3, y = 4, z = 0})");
+
+        Assert.Equal(false, results[0]);
+        Assert.Contains("invalid string for DG.Tweening.AxisConstraint!", (string)results[1]);
+        Assert.Equal(5.0, results[2]);
+    }
+
+    [Theory]
+    [InlineData("DG.Tweening.AxisConstraint", "3", "3")]
+    [InlineData("DG.Tweening.AxisConstraint", "'W'", "W")]
+    [InlineData("FairyGUI.GPathPoint.CurveType", "'Straight'", "Straight")]
+    [InlineData("FairyGUI.UIConfig.ConfigKey", "100", "PleaseSelect")]
+    [InlineData("FairyGUI.UIConfig.ConfigKey", "'ModalLayerColor'", "ModalLayerColor")]
+    [InlineData("DG.Tweening.Ease", "'OutQuad'", "OutQuad")]
+    [InlineData("FairyGUI.RelationType", "'Size'", "Size")]
+    [InlineData("FluffyUnderware.Curvy.CurvyClamping", "2", "PingPong")]
+    public void EnumWrappersCastNumbersAndNames(string type, string value, string expected)
+    {
+        Assert.Equal(expected, Lua($"return CS.{type}.__CastFrom({value}):ToString()")[0]);
+    }
+
+    [Theory]
+    [InlineData("DG.Tweening.AxisConstraint", "'x'", "invalid string for DG.Tweening.AxisConstraint!")]
+    [InlineData("FairyGUI.BlendMode", "'add'", "invalid string for FairyGUI.BlendMode!")]
+    [InlineData("FairyGUI.UIConfig.ConfigKey", "'NoSuchKey'", "cast to FairyGUI.UIConfig+ConfigKey exception:System.ArgumentException")]
+    [InlineData("DG.Tweening.Ease", "'Wobble'", "cast to DG.Tweening.Ease exception:System.ArgumentException")]
+    [InlineData("DG.Tweening.Ease", "true", "invalid lua type for DG.Tweening.Ease! Expect number or string, got + LUA_TBOOLEAN")]
+    [InlineData("FairyGUI.TweenPropType", "{}", "invalid lua type for FairyGUI.TweenPropType! Expect number or string, got + LUA_TTABLE")]
+    public void EnumWrappersRaiseALuaErrorForOtherValues(string type, string value, string message)
+    {
+        object[] results = Lua($"return pcall(CS.{type}.__CastFrom, {value})");
+
+        Assert.Equal(false, results[0]);
+        Assert.Contains(message, (string)results[1]);
+    }
+}
