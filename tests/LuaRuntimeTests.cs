@@ -118,7 +118,6 @@ public class LuaRuntimeTests : SceneTest
     {
         using (var env = new LuaEnv())
         {
-            env.translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
             env.DoString(@"
                 steps = 0
                 local routine = {}

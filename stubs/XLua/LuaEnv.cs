@@ -264,8 +264,7 @@ end
 
     /// <summary>
     /// What the generated InternalGlobals_Gen hands the runtime, reached by name: the extension
-    /// methods by type and the array element callbacks. Without that class the runtime reaches the
-    /// generated pieces it rests on by their own names.
+    /// methods by type and the array element callbacks.
     /// </summary>
     internal static class InternalGlobals
     {
@@ -281,30 +280,16 @@ end
                 return;
             }
             s_done = true;
-            const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
             Type gen = Utils.FindType("XLua.InternalGlobals_Gen");
-            MethodInfo tryGet, trySet;
-            if (gen != null)
+            if (gen == null)
             {
-                object[] outs = new object[3];
-                gen.GetMethod("Init", flags).Invoke(null, outs);
-                extensionMethodMap = (Dictionary<Type, IEnumerable<MethodInfo>>)outs[0];
-                tryGet = ((Delegate)outs[1]).Method;
-                trySet = ((Delegate)outs[2]).Method;
+                return;
             }
-            else
-            {
-                Type translatorGen = Utils.FindType("XLua.ObjectTranslator_Gen");
-                if (translatorGen != null)
-                {
-                    LuaEnv.AddIniter((Action<LuaEnv, ObjectTranslator>)translatorGen.GetMethod("Init", flags).CreateDelegate(typeof(Action<LuaEnv, ObjectTranslator>)));
-                }
-                Type callbacks = Utils.FindType("XLua.StaticLuaCallbacks_Wrap");
-                tryGet = callbacks?.GetMethod("__tryArrayGet", flags);
-                trySet = callbacks?.GetMethod("__tryArraySet", flags);
-            }
-            genTryArrayGetPtr = (Func<Type, IntPtr, ObjectTranslator, object, int, bool>)tryGet?.CreateDelegate(typeof(Func<Type, IntPtr, ObjectTranslator, object, int, bool>));
-            genTryArraySetPtr = (Func<Type, IntPtr, ObjectTranslator, object, int, int, bool>)trySet?.CreateDelegate(typeof(Func<Type, IntPtr, ObjectTranslator, object, int, int, bool>));
+            object[] outs = new object[3];
+            gen.GetMethod("Init", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, outs);
+            extensionMethodMap = (Dictionary<Type, IEnumerable<MethodInfo>>)outs[0];
+            genTryArrayGetPtr = (Func<Type, IntPtr, ObjectTranslator, object, int, bool>)((Delegate)outs[1]).Method.CreateDelegate(typeof(Func<Type, IntPtr, ObjectTranslator, object, int, bool>));
+            genTryArraySetPtr = (Func<Type, IntPtr, ObjectTranslator, object, int, int, bool>)((Delegate)outs[2]).Method.CreateDelegate(typeof(Func<Type, IntPtr, ObjectTranslator, object, int, int, bool>));
         }
     }
 }
