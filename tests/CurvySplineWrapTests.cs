@@ -7,7 +7,7 @@ using XLua;
 using XLua.CSObjectWrap;
 using Xunit;
 
-public class CurvySplineWrapTests : SceneTest
+public class CurvySplineWrapTests : LuaSceneTest
 {
     // A linear spline through (0,0,0), (10,0,0), (10,0,10): two segments, 20 long. S joins its arguments as strings.
     private const string Prelude = @"
@@ -18,15 +18,7 @@ spline.Interpolation = Curvy.CurvyInterpolation.Linear
 spline:Add(Vector3(0, 0, 0), Vector3(10, 0, 0), Vector3(10, 0, 10))
 ";
 
-    static CurvySplineWrapTests()
-    {
-        // XLua_Gen_Initer_Register__ registers the generated wrappers once it is in the build; until then this does it for the spline's.
-        LuaEnv.AddIniter((env, translator) => translator.DelayWrapLoader(typeof(CurvySpline), FluffyUnderwareCurvyCurvySplineWrap.__Register));
-    }
-
-    private string[] LuaLines => Logged.Select(l => l.text).Where(t => t.StartsWith("LUA: ")).Select(t => t.Substring(5)).ToArray();
-
-    private static object Lua(string chunk)
+    private static new object Lua(string chunk)
     {
         using (var env = new LuaEnv())
         {
@@ -37,8 +29,7 @@ spline:Add(Vector3(0, 0, 0), Vector3(10, 0, 0), Vector3(10, 0, 10))
     [Fact]
     public void LuaBuildsQueriesAndEditsASpline()
     {
-        new GameObject("GameMain", typeof(GameMain)).GetComponent<GameMain>().luaFile = Path.Combine(AppContext.BaseDirectory, "lua", "curvy.lua");
-        PlayerLoopRunner.Run(10);
+        RunLuaFile("curvy.lua", 10);
 
         Assert.True(PlayerLoopRunner.QuitRequested);
         Assert.Equal(new[]

@@ -5,25 +5,8 @@ using UnityEngine;
 using XLua;
 using Xunit;
 
-public class GeneratedBindingsTests : SceneTest
+public class GeneratedBindingsTests : LuaSceneTest
 {
-    private string[] LuaLines => Logged.Select(l => l.text).Where(t => t.StartsWith("LUA: ")).Select(t => t.Substring(5)).ToArray();
-
-    /// <summary>Runs a Lua file of tests/lua through GameMain, as the host does, until it quits or the frames run out.</summary>
-    private static void RunLuaFile(string file, int frames)
-    {
-        new GameObject("GameMain", typeof(GameMain)).GetComponent<GameMain>().luaFile = Path.Combine(AppContext.BaseDirectory, "lua", file);
-        PlayerLoopRunner.Run(frames);
-    }
-
-    private static object[] Lua(string chunk)
-    {
-        using (var env = new LuaEnv())
-        {
-            return env.DoString(chunk);
-        }
-    }
-
     [Fact]
     public void LuaReachesEnumsAndAWrappedClassThroughTheRegister()
     {

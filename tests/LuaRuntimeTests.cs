@@ -7,25 +7,8 @@ using XLua;
 using XLua.CSObjectWrap;
 using Xunit;
 
-public class LuaRuntimeTests : SceneTest
+public class LuaRuntimeTests : LuaSceneTest
 {
-    private string[] LuaLines => Logged.Select(l => l.text).Where(t => t.StartsWith("LUA: ")).Select(t => t.Substring(5)).ToArray();
-
-    /// <summary>Runs a Lua file of tests/lua through GameMain, as the host does, until it quits or the frames run out.</summary>
-    private static void RunLuaFile(string file, int frames)
-    {
-        new GameObject("GameMain", typeof(GameMain)).GetComponent<GameMain>().luaFile = Path.Combine(AppContext.BaseDirectory, "lua", file);
-        PlayerLoopRunner.Run(frames);
-    }
-
-    private static object[] Lua(string chunk)
-    {
-        using (var env = new LuaEnv())
-        {
-            return env.DoString(chunk);
-        }
-    }
-
     [Fact]
     public void LuaReadsAndWritesValueTypesAndAnArrayElement()
     {
