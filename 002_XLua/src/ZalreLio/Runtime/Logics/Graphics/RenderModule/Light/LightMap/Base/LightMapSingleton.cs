@@ -1,12 +1,11 @@
+using ZalreLio.Runtime.Utils;
+
 namespace ZalreLio.Runtime.Logics.Graphics.RenderModule.Light.LightMap.Base
 {
     /// <summary>
-    /// One shared T, created on first read.
+    /// One shared T for the light-map module, created on first read.
     /// </summary>
-    public class LightMapSingleton<T> where T : class, new()
+    public class LightMapSingleton<T> : Singleton<T> where T : new()
     {
-        private static T _instance;
-
-        public static T Instance => _instance ??= new T();
     }
 }
