@@ -43,8 +43,6 @@ namespace UnityEngine
                     return endOfFrame;
                 case WaitForSeconds _:
                     return !endOfFrame && Time.time >= m_WakeTime;
-                case WaitForSecondsRealtime _:
-                    return !endOfFrame && Time.realtimeSinceStartup >= m_WakeTime;
                 case Coroutine other:
                     return !endOfFrame && other.IsDone;
                 case AsyncOperation operation:
@@ -92,10 +90,6 @@ namespace UnityEngine
                 {
                     m_WakeTime = Time.time + wait.Seconds;
                 }
-                else if (current is WaitForSecondsRealtime realtime)
-                {
-                    m_WakeTime = Time.realtimeSinceStartup + realtime.waitTime;
-                }
                 return;
             }
         }
@@ -112,60 +106,12 @@ namespace UnityEngine
     {
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-
-        public object Current => null;
-
-        public bool MoveNext() => keepWaiting;
-
-        public virtual void Reset()
-        {
-        }
-    }
-
-    public class WaitForSecondsRealtime : YieldInstruction
-    {
-        public WaitForSecondsRealtime(float time) => waitTime = time;
-
-        public float waitTime { get; set; }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_Predicate;
-
-        public WaitUntil(Func<bool> predicate) => m_Predicate = predicate;
-
-        public override bool keepWaiting => !m_Predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_Predicate;
-
-        public WaitWhile(Func<bool> predicate) => m_Predicate = predicate;
-
-        public override bool keepWaiting => m_Predicate();
-    }
-
     /// <summary>An operation that completes in a later frame; isDone tells when.</summary>
     public class AsyncOperation : YieldInstruction
     {
         private bool m_IsDone;
 
         public bool isDone => m_IsDone;
-
-        public float progress => m_IsDone ? 1f : 0f;
-
-        public int priority { get; set; }
-
-        public bool allowSceneActivation { get; set; } = true;
 
         public event Action<AsyncOperation> completed;
 

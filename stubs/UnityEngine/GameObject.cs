@@ -52,15 +52,9 @@ namespace UnityEngine
 
         public Transform transform => (Transform)Components[0];
 
-        public GameObject gameObject => this;
-
         public string tag { get; set; } = "Untagged";
 
         public int layer { get; set; }
-
-        public bool isStatic { get; set; }
-
-        public bool CompareTag(string tag) => this.tag == tag;
 
         public bool activeSelf => m_ActiveSelf;
 
@@ -147,42 +141,15 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => Components.FirstOrDefault(c => type.IsInstanceOfType(c) && IsAlive(c));
 
-        public Component GetComponent(string type) => Components.FirstOrDefault(c => c.GetType().Name == type && IsAlive(c));
-
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
-        public T[] GetComponents<T>() => GetComponents(typeof(T)).Cast<T>().ToArray();
-
-        public void GetComponents<T>(List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponents<T>());
-        }
-
         public Component[] GetComponents(Type type) => Components.Where(c => type.IsInstanceOfType(c) && IsAlive(c)).ToArray();
 
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 
         public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 
-        public Component GetComponentInChildren(Type type, bool includeInactive = false)
-        {
-            return GetComponentsInChildren(type, includeInactive).FirstOrDefault();
-        }
-
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) => GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponentsInChildren<T>(includeInactive));
-        }
 
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
         {
@@ -192,28 +159,9 @@ namespace UnityEngine
                 .ToArray();
         }
 
-        public T GetComponentInParent<T>() => GetComponentsInParent<T>().FirstOrDefault();
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var found = new List<T>();
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                if (includeInactive || t.gameObject.activeInHierarchy)
-                {
-                    found.AddRange(t.gameObject.GetComponents<T>());
-                }
-            }
-            return found.ToArray();
-        }
-
         // ---- messages ----
 
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 
         /// <summary>Calls the named method on every script of this object that has it.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -248,10 +196,6 @@ namespace UnityEngine
             Transform parent = go.transform.parent;
             return parent == null ? go.name : PathOf(parent.gameObject) + "/" + go.name;
         }
-
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-
-        public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {

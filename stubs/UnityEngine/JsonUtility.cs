@@ -20,8 +20,6 @@ namespace UnityEngine
             ReferenceLoopHandling = ReferenceLoopHandling.Ignore
         };
 
-        public static string ToJson(object obj) => ToJson(obj, false);
-
         public static string ToJson(object obj, bool prettyPrint)
         {
             if (obj == null)

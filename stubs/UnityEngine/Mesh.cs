@@ -16,8 +16,6 @@ namespace UnityEngine
             set => m_Vertices = value.ToArray();
         }
 
-        public Vector3[] normals => m_Normals.ToArray();
-
         public Vector2[] uv
         {
             get => m_Uv.ToArray();

@@ -5,19 +5,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61
-    }
-
     public class Object
     {
         private static int s_nextId;
@@ -32,8 +19,6 @@ namespace UnityEngine
             get => m_Name;
             set => m_Name = value ?? "";
         }
-
-        public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() => m_InstanceID;
 
@@ -185,10 +170,6 @@ namespace UnityEngine
         {
             return FindObjectsOfType(typeof(T), includeInactive).Cast<T>().ToArray();
         }
-
-        public static Object FindObjectOfType(Type type) => FindObjectsOfType(type, false).FirstOrDefault();
-
-        public static Object[] FindObjectsOfType(Type type) => FindObjectsOfType(type, false);
 
         public static Object[] FindObjectsOfType(Type type, bool includeInactive)
         {

@@ -3,13 +3,6 @@ namespace UnityEngine.Profiling
 {
     public static class Profiler
     {
-        public static void BeginSample(string name)
-        {
-        }
-
-        public static void EndSample()
-        {
-        }
     }
 }
 

@@ -26,7 +26,6 @@ namespace UnityEngine
     public class RenderTexture : Texture
     {
         private static readonly List<RenderTexture> s_pool = new List<RenderTexture>();
-        private bool m_Created;
 
         /// <summary>The texture's contents, as Blit and the cameras leave them.</summary>
         internal Texture2D Pixels;
@@ -52,30 +51,6 @@ namespace UnityEngine
         public RenderTextureFormat format { get; set; }
 
         public bool useMipMap { get; set; }
-
-        public bool autoGenerateMips { get; set; } = true;
-
-        public int antiAliasing { get; set; } = 1;
-
-        public bool enableRandomWrite { get; set; }
-
-        public bool Create()
-        {
-            m_Created = true;
-            return true;
-        }
-
-        public bool IsCreated() => m_Created;
-
-        public void Release() => m_Created = false;
-
-        public void DiscardContents()
-        {
-        }
-
-        public static RenderTexture GetTemporary(int width, int height) => GetTemporary(width, height, 0, RenderTextureFormat.Default);
-
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer) => GetTemporary(width, height, depthBuffer, RenderTextureFormat.Default);
 
         /// <summary>A released texture of the same size and format is handed out again.</summary>
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
@@ -118,7 +93,5 @@ namespace UnityEngine
                 }
             }
         }
-
-        public static void Blit(Texture source, RenderTexture dest, Material mat) => Blit(source, dest);
     }
 }

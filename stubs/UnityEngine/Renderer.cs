@@ -9,15 +9,7 @@ namespace UnityEngine
         private Material[] m_Materials = new Material[0];
         private bool m_OwnMaterials;
 
-        public bool enabled { get; set; } = true;
-
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
-
         public int sortingOrder { get; set; }
-
-        public string sortingLayerName { get; set; } = "Default";
-
-        public int sortingLayerID { get; set; }
 
         public Material sharedMaterial
         {
@@ -26,16 +18,6 @@ namespace UnityEngine
             {
                 m_Materials = m_Materials.Length > 0 ? m_Materials.ToArray() : new Material[1];
                 m_Materials[0] = value;
-                m_OwnMaterials = false;
-            }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get => m_Materials.ToArray();
-            set
-            {
-                m_Materials = value.ToArray();
                 m_OwnMaterials = false;
             }
         }
@@ -74,21 +56,10 @@ namespace UnityEngine
     {
     }
 
-    public enum SpriteDrawMode
-    {
-        Simple = 0,
-        Sliced = 1,
-        Tiled = 2
-    }
-
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX;
-        public bool flipY;
-        public SpriteDrawMode drawMode;
-        public Vector2 size;
     }
 
     public sealed class Sprite : Object
@@ -100,8 +71,6 @@ namespace UnityEngine
         public Texture2D texture { get; private set; }
 
         public Rect rect { get; private set; }
-
-        public Rect textureRect => rect;
 
         public Vector2 pivot { get; private set; }
 

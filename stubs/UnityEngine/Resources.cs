@@ -22,10 +22,6 @@ namespace UnityEngine
 
         public string text => Encoding.UTF8.GetString(m_Bytes);
 
-        public byte[] bytes => m_Bytes;
-
-        public long dataSize => m_Bytes.Length;
-
         public override string ToString() => text;
     }
 
@@ -43,31 +39,12 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
-        public static Object Load(string path) => Load(path, typeof(Object));
-
         public static Object Load(string path, Type systemTypeInstance)
         {
             return AssetFiles.Load(Path.Combine(Root, path), systemTypeInstance);
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            string folder = Path.Combine(Root, path);
-            if (!Directory.Exists(folder))
-            {
-                return new T[0];
-            }
-            return Directory.GetFiles(folder)
-                .Select(f => Path.Combine(folder, Path.GetFileNameWithoutExtension(f)))
-                .Distinct()
-                .Select(p => AssetFiles.Load(p, typeof(T)) as T)
-                .Where(a => a != null)
-                .ToArray();
-        }
-
         /// <summary>The asset is loaded at once; the request reports done from the next frame's coroutine step.</summary>
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
-
         public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
 
         public static ResourceRequest LoadAsync(string path, Type type)
@@ -75,17 +52,6 @@ namespace UnityEngine
             var request = new ResourceRequest { Loaded = Load(path, type) };
             request.Complete();
             return request;
-        }
-
-        public static void UnloadAsset(Object assetToUnload)
-        {
-        }
-
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            var operation = new AsyncOperation();
-            operation.Complete();
-            return operation;
         }
     }
 

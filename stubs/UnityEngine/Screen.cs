@@ -6,7 +6,5 @@ namespace UnityEngine
         public static int width { get; set; } = 1920;
 
         public static int height { get; set; } = 1080;
-
-        public static float dpi => 96f;
     }
 }

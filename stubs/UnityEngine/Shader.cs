@@ -36,27 +36,9 @@ namespace UnityEngine
 
         public static void SetGlobalFloat(string name, float value) => Globals.Set(PropertyToID(name), value);
         public static void SetGlobalFloat(int nameID, float value) => Globals.Set(nameID, value);
-        public static void SetGlobalInt(string name, int value) => Globals.Set(PropertyToID(name), (float)value);
-        public static void SetGlobalInt(int nameID, int value) => Globals.Set(nameID, (float)value);
-        public static void SetGlobalVector(string name, Vector4 value) => Globals.Set(PropertyToID(name), value);
         public static void SetGlobalVector(int nameID, Vector4 value) => Globals.Set(nameID, value);
-        public static void SetGlobalColor(string name, Color value) => Globals.Set(PropertyToID(name), (Vector4)value);
-        public static void SetGlobalColor(int nameID, Color value) => Globals.Set(nameID, (Vector4)value);
-        public static void SetGlobalTexture(string name, Texture value) => Globals.Set(PropertyToID(name), value);
-        public static void SetGlobalTexture(int nameID, Texture value) => Globals.Set(nameID, value);
-        public static void SetGlobalVectorArray(string name, Vector4[] values) => Globals.Set(PropertyToID(name), values.ToArray());
-        public static void SetGlobalVectorArray(int nameID, Vector4[] values) => Globals.Set(nameID, values.ToArray());
-        public static void SetGlobalFloatArray(string name, float[] values) => Globals.Set(PropertyToID(name), values.ToArray());
-        public static void SetGlobalFloatArray(int nameID, float[] values) => Globals.Set(nameID, values.ToArray());
         public static float GetGlobalFloat(string name) => Globals.Get<float>(PropertyToID(name));
-        public static float GetGlobalFloat(int nameID) => Globals.Get<float>(nameID);
-        public static int GetGlobalInt(string name) => (int)Globals.Get<float>(PropertyToID(name));
         public static Vector4 GetGlobalVector(string name) => Globals.Get<Vector4>(PropertyToID(name));
-        public static Vector4 GetGlobalVector(int nameID) => Globals.Get<Vector4>(nameID);
-        public static Color GetGlobalColor(string name) => Globals.Get<Vector4>(PropertyToID(name));
-        public static Texture GetGlobalTexture(string name) => Globals.Get<Texture>(PropertyToID(name));
-        public static Vector4[] GetGlobalVectorArray(string name) => Globals.Get<Vector4[]>(PropertyToID(name));
-        public static float[] GetGlobalFloatArray(string name) => Globals.Get<float[]>(PropertyToID(name));
 
         public static void EnableKeyword(string keyword) => s_globalKeywords.Add(keyword);
         public static void DisableKeyword(string keyword) => s_globalKeywords.Remove(keyword);
@@ -106,12 +88,6 @@ namespace UnityEngine
 
         public int renderQueue { get; set; } = -1;
 
-        public string[] shaderKeywords
-        {
-            get => m_Keywords.ToArray();
-            set => m_Keywords = new HashSet<string>(value ?? new string[0]);
-        }
-
         public Color color
         {
             get => GetColor("_Color");
@@ -136,8 +112,6 @@ namespace UnityEngine
             set => SetTextureScale("_MainTex", value);
         }
 
-        public void CopyPropertiesFromMaterial(Material mat) => CopyFrom(mat);
-
         private void CopyFrom(Material source)
         {
             shader = source.shader;
@@ -148,9 +122,6 @@ namespace UnityEngine
 
         internal override Object CloneAsset() => new Material(this);
 
-        public bool HasProperty(string name) => Properties.Has(Shader.PropertyToID(name));
-        public bool HasProperty(int nameID) => Properties.Has(nameID);
-
         public void SetFloat(string name, float value) => Properties.Set(Shader.PropertyToID(name), value);
         public void SetFloat(int nameID, float value) => Properties.Set(nameID, value);
         public float GetFloat(string name) => Properties.Get<float>(Shader.PropertyToID(name));
@@ -158,41 +129,23 @@ namespace UnityEngine
         public void SetInt(string name, int value) => Properties.Set(Shader.PropertyToID(name), (float)value);
         public void SetInt(int nameID, int value) => Properties.Set(nameID, (float)value);
         public int GetInt(string name) => (int)GetFloat(name);
-        public int GetInt(int nameID) => (int)GetFloat(nameID);
-        public void SetInteger(string name, int value) => SetInt(name, value);
-        public void SetInteger(int nameID, int value) => SetInt(nameID, value);
-        public int GetInteger(string name) => GetInt(name);
-        public int GetInteger(int nameID) => GetInt(nameID);
         public void SetColor(string name, Color value) => Properties.Set(Shader.PropertyToID(name), (Vector4)value);
         public void SetColor(int nameID, Color value) => Properties.Set(nameID, (Vector4)value);
         public Color GetColor(string name) => Properties.Get<Vector4>(Shader.PropertyToID(name));
         public Color GetColor(int nameID) => Properties.Get<Vector4>(nameID);
-        public void SetVector(string name, Vector4 value) => Properties.Set(Shader.PropertyToID(name), value);
         public void SetVector(int nameID, Vector4 value) => Properties.Set(nameID, value);
-        public Vector4 GetVector(string name) => Properties.Get<Vector4>(Shader.PropertyToID(name));
         public Vector4 GetVector(int nameID) => Properties.Get<Vector4>(nameID);
         public void SetTexture(string name, Texture value) => Properties.Set(Shader.PropertyToID(name), value);
         public void SetTexture(int nameID, Texture value) => Properties.Set(nameID, value);
         public Texture GetTexture(string name) => Properties.Get<Texture>(Shader.PropertyToID(name));
-        public Texture GetTexture(int nameID) => Properties.Get<Texture>(nameID);
         public void SetTextureOffset(string name, Vector2 value) => Properties.Set(Shader.PropertyToID(name + "_ST_Offset"), value);
         public Vector2 GetTextureOffset(string name) => Properties.Get<Vector2>(Shader.PropertyToID(name + "_ST_Offset"));
         public void SetTextureScale(string name, Vector2 value) => Properties.Set(Shader.PropertyToID(name + "_ST_Scale"), value);
         public Vector2 GetTextureScale(string name) => Properties.Has(Shader.PropertyToID(name + "_ST_Scale")) ? Properties.Get<Vector2>(Shader.PropertyToID(name + "_ST_Scale")) : Vector2.one;
         public void SetFloatArray(string name, float[] values) => Properties.Set(Shader.PropertyToID(name), values.ToArray());
-        public void SetFloatArray(int nameID, float[] values) => Properties.Set(nameID, values.ToArray());
-        public void SetFloatArray(string name, List<float> values) => SetFloatArray(name, values.ToArray());
         public float[] GetFloatArray(string name) => Properties.Get<float[]>(Shader.PropertyToID(name));
-        public float[] GetFloatArray(int nameID) => Properties.Get<float[]>(nameID);
         public void SetColorArray(string name, Color[] values) => Properties.Set(Shader.PropertyToID(name), values.ToArray());
-        public void SetColorArray(int nameID, Color[] values) => Properties.Set(nameID, values.ToArray());
-        public void SetColorArray(string name, List<Color> values) => SetColorArray(name, values.ToArray());
-        public void SetColorArray(int nameID, List<Color> values) => SetColorArray(nameID, values.ToArray());
         public Color[] GetColorArray(string name) => Properties.Get<Color[]>(Shader.PropertyToID(name));
-        public Color[] GetColorArray(int nameID) => Properties.Get<Color[]>(nameID);
-        public void SetVectorArray(string name, Vector4[] values) => Properties.Set(Shader.PropertyToID(name), values.ToArray());
-        public void SetVectorArray(int nameID, Vector4[] values) => Properties.Set(nameID, values.ToArray());
-        public Vector4[] GetVectorArray(string name) => Properties.Get<Vector4[]>(Shader.PropertyToID(name));
 
         public void EnableKeyword(string keyword) => m_Keywords.Add(keyword);
         public void DisableKeyword(string keyword) => m_Keywords.Remove(keyword);

@@ -1,7 +1,6 @@
 // Stand-in for the engine's Texture and Texture2D: a texture holds its pixels (row 0 at the bottom), PNG in and out.
 using System;
 using System.IO;
-using System.Linq;
 using BigGustave;
 
 namespace UnityEngine
@@ -56,14 +55,6 @@ namespace UnityEngine
 
         public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
 
-        public TextureWrapMode wrapModeU { get => wrapMode; set => wrapMode = value; }
-
-        public TextureWrapMode wrapModeV { get => wrapMode; set => wrapMode = value; }
-
-        public int anisoLevel { get; set; } = 1;
-
-        public float mipMapBias { get; set; }
-
         /// <summary>Counts the uploads (Apply) of this texture.</summary>
         public uint updateCount { get; protected set; }
     }
@@ -96,35 +87,11 @@ namespace UnityEngine
 
         public bool isReadable => m_Readable;
 
-        public static Texture2D whiteTexture => Filled(Color.white);
-
-        public static Texture2D blackTexture => Filled(Color.black);
-
-        private static Texture2D Filled(Color color)
-        {
-            var texture = new Texture2D(4, 4);
-            texture.SetPixels(Enumerable.Repeat(color, 16).ToArray());
-            texture.Apply();
-            return texture;
-        }
-
         private void Resize(int w, int h)
         {
             width = w;
             height = h;
             m_Pixels = new Color[w * h];
-        }
-
-        public bool Reinitialize(int w, int h)
-        {
-            Resize(w, h);
-            return true;
-        }
-
-        public bool Reinitialize(int w, int h, TextureFormat textureFormat, bool hasMipMap)
-        {
-            format = textureFormat;
-            return Reinitialize(w, h);
         }
 
         private void CheckReadable()
@@ -152,19 +119,7 @@ namespace UnityEngine
             return m_Pixels[Wrap(y, height) * width + Wrap(x, width)];
         }
 
-        public Color GetPixelBilinear(float u, float v)
-        {
-            float x = u * width - 0.5f, y = v * height - 0.5f;
-            int x0 = (int)Math.Floor(x), y0 = (int)Math.Floor(y);
-            float fx = x - x0, fy = y - y0;
-            Color bottom = Color.LerpUnclamped(GetPixel(x0, y0), GetPixel(x0 + 1, y0), fx);
-            Color top = Color.LerpUnclamped(GetPixel(x0, y0 + 1), GetPixel(x0 + 1, y0 + 1), fx);
-            return Color.LerpUnclamped(bottom, top, fy);
-        }
-
         public void SetPixels(Color[] colors) => SetPixels(0, 0, width, height, colors);
-
-        public void SetPixels(Color[] colors, int miplevel) => SetPixels(colors);
 
         public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
         {
@@ -181,8 +136,6 @@ namespace UnityEngine
 
         public Color[] GetPixels() => GetPixels(0, 0, width, height);
 
-        public Color[] GetPixels(int miplevel) => GetPixels();
-
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
         {
             CheckReadable();
@@ -194,13 +147,7 @@ namespace UnityEngine
             return block;
         }
 
-        public void SetPixels32(Color32[] colors) => SetPixels(colors.Select(c => (Color)c).ToArray());
-
-        public Color32[] GetPixels32() => GetPixels().Select(c => (Color32)c).ToArray();
-
         public void Apply() => Apply(true, false);
-
-        public void Apply(bool updateMipmaps) => Apply(updateMipmaps, false);
 
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
         {
@@ -210,61 +157,6 @@ namespace UnityEngine
             {
                 m_Readable = false;
             }
-        }
-
-        private int BytesPerPixel => format switch
-        {
-            TextureFormat.Alpha8 => 1,
-            TextureFormat.R8 => 1,
-            TextureFormat.RG16 => 2,
-            TextureFormat.RGB24 => 3,
-            _ => 4
-        };
-
-        /// <summary>Raw bytes in the texture's format (8 bits a channel).</summary>
-        public void LoadRawTextureData(byte[] data)
-        {
-            int bpp = BytesPerPixel;
-            if (data.Length < width * height * bpp)
-            {
-                throw new UnityException("LoadRawTextureData: not enough data provided (will result in overread).");
-            }
-            for (int i = 0; i < width * height; i++)
-            {
-                int o = i * bpp;
-                m_Pixels[i] = format switch
-                {
-                    TextureFormat.Alpha8 => new Color(1f, 1f, 1f, data[o] / 255f),
-                    TextureFormat.R8 => new Color(data[o] / 255f, 0f, 0f, 1f),
-                    TextureFormat.RG16 => new Color(data[o] / 255f, data[o + 1] / 255f, 0f, 1f),
-                    TextureFormat.RGB24 => new Color32(data[o], data[o + 1], data[o + 2], 255),
-                    TextureFormat.ARGB32 => new Color32(data[o + 1], data[o + 2], data[o + 3], data[o]),
-                    TextureFormat.BGRA32 => new Color32(data[o + 2], data[o + 1], data[o], data[o + 3]),
-                    _ => new Color32(data[o], data[o + 1], data[o + 2], data[o + 3])
-                };
-            }
-        }
-
-        public byte[] GetRawTextureData()
-        {
-            int bpp = BytesPerPixel;
-            var data = new byte[width * height * bpp];
-            for (int i = 0; i < width * height; i++)
-            {
-                Color32 c = m_Pixels[i];
-                byte[] px = format switch
-                {
-                    TextureFormat.Alpha8 => new[] { c.a },
-                    TextureFormat.R8 => new[] { c.r },
-                    TextureFormat.RG16 => new[] { c.r, c.g },
-                    TextureFormat.RGB24 => new[] { c.r, c.g, c.b },
-                    TextureFormat.ARGB32 => new[] { c.a, c.r, c.g, c.b },
-                    TextureFormat.BGRA32 => new[] { c.b, c.g, c.r, c.a },
-                    _ => new[] { c.r, c.g, c.b, c.a }
-                };
-                Array.Copy(px, 0, data, i * bpp, bpp);
-            }
-            return data;
         }
 
         /// <summary>Copies pixels from the active render texture into this texture.</summary>
@@ -346,14 +238,6 @@ namespace UnityEngine
                 return Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
             }
             return texture;
-        }
-    }
-
-    public class UnityException : Exception
-    {
-        public UnityException(string message)
-            : base(message)
-        {
         }
     }
 }
