@@ -45,6 +45,16 @@ public class SceneEffectsTests : SceneTest
         Assert.All(seen, p => Assert.True(Mathf.Abs(p.x) <= 0.2f && Mathf.Abs(p.y) <= 0.2f && p.z == -10f));
         Assert.True(seen.Select(p => p.x).Distinct().Count() > 10);
         Assert.Equal(new Vector3(0f, 0f, -10f), camera.transform.localPosition);
+
+        // The shake ended by itself: the camera is free to move, and the next shake starts there.
+        camera.transform.position = new Vector3(5f, 5f, -10f);
+        PlayerLoopRunner.Step();
+        Assert.Equal(new Vector3(5f, 5f, -10f), camera.transform.localPosition);
+        control.Shake(0.2f, 10f, 0.5f);
+        PlayerLoopRunner.Step();
+        Assert.NotEqual(new Vector3(5f, 5f, -10f), camera.transform.localPosition);
+        PlayerLoopRunner.Run(35);
+        Assert.Equal(new Vector3(5f, 5f, -10f), camera.transform.localPosition);
     }
 
     [Fact]
@@ -59,16 +69,23 @@ public class SceneEffectsTests : SceneTest
         {
             PlayerLoopRunner.Step();
             Near(new Vector2(onScreen.x, onScreen.y), (Vector2)camera.WorldToViewportPoint(anchor));
+            Assert.InRange(camera.transform.position.z, -10.1f, -9.9f);
         }
         Assert.True(camera.orthographicSize < 2.7f);
 
         PlayerLoopRunner.Run(15);
         Assert.Equal(2.5f, camera.orthographicSize);
-        PlayerLoopRunner.Run(20);
-        Assert.InRange(camera.orthographicSize, 2.6f, 4.9f);
-        PlayerLoopRunner.Run(30);
+        for (int i = 0; i < 50; i++)
+        {
+            PlayerLoopRunner.Step();
+            Assert.InRange(camera.transform.position.z, -10.1f, -9.9f);
+        }
         Assert.Equal(5f, camera.orthographicSize);
         Assert.Equal(new Vector3(0f, 0f, -10f), camera.transform.localPosition);
+
+        camera.transform.position = new Vector3(1f, 1f, -10f);
+        PlayerLoopRunner.Step();
+        Assert.Equal(new Vector3(1f, 1f, -10f), camera.transform.localPosition);
     }
 
     [Fact]
@@ -102,6 +119,11 @@ public class SceneEffectsTests : SceneTest
 
         Assert.Equal(5f, camera.orthographicSize);
         Assert.Equal(new Vector3(0f, 0f, -10f), camera.transform.localPosition);
+
+        camera.orthographic = true;
+        control.Stretch(0.5f, 1f, new Vector3(3f, 1f, 0f));
+        PlayerLoopRunner.Run(10);
+        Assert.True(camera.orthographicSize < 5f);
     }
 
     [Fact]

@@ -196,6 +196,8 @@ namespace FensaVio
             // 动画结束，重置偏移
             _shakeOffset = Vector3.zero;
             _shakeCoroutine = null;
+            isAnimating = false;
+            transform.localPosition = _originalPos;
         }
 
         // 拉伸协程(调整相机的正交格大小改变视野)
@@ -206,6 +208,7 @@ namespace FensaVio
             // leaves no offset.
             if (_camera == null || !_camera.orthographic)
             {
+                isAnimating = false;
                 yield break;
             }
 
@@ -235,7 +238,7 @@ namespace FensaVio
                 // 计算锚点相对于相机中心的偏移
                 // 根据新的视野大小调整视口位置
                 Vector3 adjustedViewportPos = _camera.ViewportToWorldPoint(new Vector3(viewportAnchor.x,
-                    viewportAnchor.y, _camera.nearClipPlane + (worldAnchor - transform.position).magnitude));
+                    viewportAnchor.y, viewportAnchor.z));
 
                 // 计算偏移量
                 Vector3 offset = worldAnchor - adjustedViewportPos + _stretchOffset;
@@ -269,7 +272,7 @@ namespace FensaVio
                 // 计算锚点相对于相机中心的偏移
                 // 根据新的视野大小调整视口位置
                 Vector3 adjustedViewportPos = _camera.ViewportToWorldPoint(new Vector3(viewportAnchor.x,
-                    viewportAnchor.y, _camera.nearClipPlane + (worldAnchor - transform.position).magnitude));
+                    viewportAnchor.y, viewportAnchor.z));
 
                 // 计算偏移量
                 Vector3 offset = worldAnchor - adjustedViewportPos + _stretchOffset;
@@ -286,6 +289,8 @@ namespace FensaVio
             // 重置偏移
             _stretchOffset = Vector3.zero;
             _stretchCoroutine = null;
+            isAnimating = false;
+            transform.localPosition = _originalPos;
         }
     }
 }
