@@ -44,19 +44,25 @@ public class DownloadTests : SceneTest
 
     private bool Warned(string text) => Logged.Any(l => l.type == LogType.Warning && l.text.Contains(text));
 
-    /// <summary>Steps frames (with a little real time between them for the server) until done; at most 10 s.</summary>
+    /// <summary>Runs frames as the host does until done, at most 10 s; a longer frame (stepped with a little real time
+    /// between frames for the server) lets game time outrun the wall clock.</summary>
     private static void StepUntil(Func<bool> done, float deltaTime = PlayerLoopRunner.DefaultDeltaTime)
     {
         var clock = Stopwatch.StartNew();
         while (!done() && clock.Elapsed < TimeSpan.FromSeconds(10))
         {
+            if (deltaTime == PlayerLoopRunner.DefaultDeltaTime)
+            {
+                PlayerLoopRunner.Run(1);
+                continue;
+            }
             PlayerLoopRunner.Step(deltaTime);
             Thread.Sleep(5);
         }
         Assert.True(done());
     }
 
-    /// <summary>The hooks as the game's Lua sets them: each url to the download queue, a file under res/.</summary>
+    /// <summary>The hooks as the game's Lua sets them: each name's prefab to the download queue, into the document folder.</summary>
     private void SetLuaHooks(string prefix = "")
     {
         var urls = new Dictionary<Action, string>();
@@ -64,8 +70,8 @@ public class DownloadTests : SceneTest
         {
             foreach (string name in names)
             {
-                urls[fcb] = server.Url(prefix + name);
-                DownloadTaskMgr.Ins.AddTask(urls[fcb], fcb, () => { progressed++; pcb(); }, "res/" + name);
+                urls[fcb] = server.Url(prefix + name + ".prefab");
+                DownloadTaskMgr.Ins.AddTask(urls[fcb], fcb, () => { progressed++; pcb(); }, name + ".prefab");
             }
         };
         DynamicRes.undoluafunc = cb =>
@@ -191,22 +197,22 @@ public class DownloadTests : SceneTest
         DynamicRes.Ins.TryGetFiles(new[] { "a", "b" }, cb, () => { }, true);
         StepUntil(() => got == 2);
 
-        Assert.Equal("b body", File.ReadAllText(Doc("res/b")));
+        Assert.True(File.Exists(Doc("b.prefab")));
         Assert.Empty(undone);
     }
 
     [Fact]
-    public void CreaterInstantiatesTheDownloadedPrefabUnderItselfAtItsOrigin()
+    public void CreaterInstantiatesAPrefabOnlyTheServerHoldsUnderItselfAtItsOrigin()
     {
         SetLuaHooks();
-        GameObject holder = Creater("Fx/Boom");
+        GameObject holder = Creater("Fx/RemoteOnly");
+        Creater("Fx/missing");
 
-        StepUntil(() => holder.transform.childCount == 1);
+        StepUntil(() => holder.transform.childCount == 1 && Warned("missing"));
 
-        Transform boom = holder.transform.GetChild(0);
-        Assert.Equal("Boom(Clone)", boom.name);
-        Assert.Equal((new Vector3(5, 0, 0), Vector3.one), (boom.position, boom.localScale));
-        Assert.Equal("Fx/Boom body", File.ReadAllText(Doc("res/Fx/Boom")));
+        Transform remote = holder.transform.GetChild(0);
+        Assert.Equal("RemoteOnly(Clone)", remote.name);
+        Assert.Equal((new Vector3(5, 0, 0), Vector3.one), (remote.position, remote.localScale));
     }
 
     [Fact]
@@ -220,7 +226,7 @@ public class DownloadTests : SceneTest
         UnityEngine.Object.Destroy(holder);
         PlayerLoopRunner.Step();
         server.Release.Release();
-        StepUntil(() => File.Exists(Doc("res/Fx/Boom")));
+        StepUntil(() => File.Exists(Doc("Fx/Boom.prefab")));
 
         Assert.Single(undone);
         Assert.Null(GameObject.Find("Boom(Clone)"));
@@ -269,8 +275,9 @@ public class DownloadTests : SceneTest
 }
 
 /// <summary>
-/// A loopback HTTP server on a free port: each path is served with "path body", "missing" as a 404, and a path
-/// starting with "hold" sends half its body, then waits for Release (at most 10 s, or until disposed).
+/// A loopback HTTP server on a free port: each path is served with "path body" (a .prefab path with an empty prefab),
+/// a path holding "missing" as a 404, and a path starting with "hold" sends half its body, then waits for Release
+/// (at most 10 s, or until disposed).
 /// </summary>
 internal sealed class LoopbackServer : IDisposable
 {
@@ -327,8 +334,8 @@ internal sealed class LoopbackServer : IDisposable
                 while (reader.ReadLine() is { Length: > 0 })
                 {
                 }
-                byte[] body = Encoding.UTF8.GetBytes(path + " body");
-                string status = path == "missing" ? "404 Not Found" : "200 OK";
+                byte[] body = Encoding.UTF8.GetBytes(path.EndsWith(".prefab") ? "{}" : path + " body");
+                string status = path.Contains("missing") ? "404 Not Found" : "200 OK";
                 stream.Write(Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n"));
                 int half = path.StartsWith("hold") ? body.Length / 2 : body.Length;
                 stream.Write(body, 0, half);

@@ -1,7 +1,9 @@
 // Stand-in for the engine's player loop: the host and the tests step frames through this class.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -22,12 +24,19 @@ namespace UnityEngine
 
         internal static void QueueDestroy(Object target, float time) => s_destroyQueue.Add((target, time));
 
-        /// <summary>Runs the given number of frames of the default length.</summary>
+        /// <summary>Runs the given number of frames of the default length, each waiting out what is left of that
+        /// length, so the game clock keeps pace with the wall clock.</summary>
         public static void Run(int frames)
         {
+            var clock = Stopwatch.StartNew();
             for (int i = 0; i < frames && !QuitRequested; i++)
             {
                 Step();
+                TimeSpan left = TimeSpan.FromSeconds((i + 1) * (double)DefaultDeltaTime) - clock.Elapsed;
+                if (left > TimeSpan.Zero)
+                {
+                    Thread.Sleep(left);
+                }
             }
         }
 

@@ -7,7 +7,7 @@ namespace CodeCore
 {
     /// <summary>
     /// The game's resource loader: files under BundleResources beside the program, by path (prefabs and
-    /// scriptable objects without extension) or, for textures and sprites, by file name.
+    /// scriptable objects without extension, a downloaded copy first) or, for textures and sprites, by file name.
     /// </summary>
     public class ResMgr
     {
@@ -24,12 +24,18 @@ namespace CodeCore
 
         public GameObject LoadPrefabSync(string path)
         {
-            return AssetFiles.Load(Path.Combine(Root, path), typeof(GameObject)) as GameObject;
+            return Load(path, typeof(GameObject)) as GameObject;
         }
 
         public static ScriptableObject LoadScriptObj(string path)
         {
-            return AssetFiles.Load(Path.Combine(Root, path), typeof(ScriptableObject)) as ScriptableObject;
+            return Load(path, typeof(ScriptableObject)) as ScriptableObject;
+        }
+
+        /// <summary>A downloaded copy in the document folder (where CoreUtil.WriteDocFile writes) comes before the packaged one.</summary>
+        private static UnityEngine.Object Load(string path, Type type)
+        {
+            return AssetFiles.Load(Path.Combine(Application.persistentDataPath, path), type) ?? AssetFiles.Load(Path.Combine(Root, path), type);
         }
 
         public static Texture2D LoadTextureSync(string name) => LoadByName(name, typeof(Texture2D)) as Texture2D;
