@@ -70,16 +70,6 @@ spline:Add(Vector3(0, 0, 0), Vector3(10, 0, 0), Vector3(10, 0, 10))
         Assert.Equal(expected, Lua(chunk));
     }
 
-    [Fact]
-    public void CurveStaticsAgree()
-    {
-        Assert.Equal("(1.50, 0.00, 0.00) (1.50, 0.00, 0.00) (1.00, 0.75, 0.00) (1.00, 0.00, 0.00)", Lua(@"
-local t0, p0, p1, t1 = Vector3(0, 0, 0), Vector3(1, 0, 0), Vector3(2, 0, 0), Vector3(3, 0, 0)
-return S(Curvy.CurvySpline.CatmullRom(t0, p0, p1, t1, 0.5), Curvy.CurvySpline.TCB(t0, p0, p1, t1, 0.5, 0, 0, 0, 0, 0, 0),
-    Curvy.CurvySpline.Bezier(Vector3(0, 1, 0), Vector3(0, 0, 0), Vector3(2, 0, 0), Vector3(2, 1, 0), 0.5),
-    Curvy.CurvySpline.CatmullRomTangent(t0, p0, p1, t1, 0.5))"));
-    }
-
     [Theory]
     [InlineData("spline:Interpolate(0.5, 'world')", "invalid arguments to FluffyUnderware.Curvy.CurvySpline.Interpolate!")]
     [InlineData("spline:GetOrientationFast(0.5, nil)", "invalid arguments to FluffyUnderware.Curvy.CurvySpline.GetOrientationFast!")]

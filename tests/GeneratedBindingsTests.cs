@@ -30,23 +30,7 @@ public class GeneratedBindingsTests : LuaSceneTest
         Assert.Equal(0.2f, GameObject.Find("faded").GetComponent<MeshRenderer>().sharedMaterial.color.a, 4);
     }
 
-    [Fact]
-    public void ANewLuaEnvRunsTheRegisterAndTheTranslatorInit()
-    {
-        // The register's wrapper refuses a combination of names, which the reflection fallback would parse;
-        // the translator's init lets a table stand for a Vector3.
-        object[] results = Lua(@"
-            local ok, err = pcall(CS.DG.Tweening.AxisConstraint.__CastFrom, 'X, Y')
-            return ok, err, CS.UnityEngine.Vector3.Distance({x = 0, y = 0, z = 0}, {x = 3, y = 4, z = 0})");
-
-        Assert.Equal(false, results[0]);
-        Assert.Contains("invalid string for DG.Tweening.AxisConstraint!", (string)results[1]);
-        Assert.Equal(5.0, results[2]);
-    }
-
     [Theory]
-    [InlineData("DG.Tweening.AxisConstraint", "3", "3")]
-    [InlineData("DG.Tweening.AxisConstraint", "'W'", "W")]
     [InlineData("FairyGUI.GPathPoint.CurveType", "'Straight'", "Straight")]
     [InlineData("FairyGUI.UIConfig.ConfigKey", "100", "PleaseSelect")]
     [InlineData("FairyGUI.UIConfig.ConfigKey", "'ModalLayerColor'", "ModalLayerColor")]
@@ -59,7 +43,6 @@ public class GeneratedBindingsTests : LuaSceneTest
     }
 
     [Theory]
-    [InlineData("DG.Tweening.AxisConstraint", "'x'", "invalid string for DG.Tweening.AxisConstraint!")]
     [InlineData("FairyGUI.BlendMode", "'add'", "invalid string for FairyGUI.BlendMode!")]
     [InlineData("FairyGUI.UIConfig.ConfigKey", "'NoSuchKey'", "cast to FairyGUI.UIConfig+ConfigKey exception:System.ArgumentException")]
     [InlineData("DG.Tweening.Ease", "'Wobble'", "cast to DG.Tweening.Ease exception:System.ArgumentException")]

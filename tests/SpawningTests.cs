@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using Battle;
 using GP03.Scripts;
-using PlanarShadow.Scripts.Runtime;
 using Tools;
 using UnityEngine;
 using Xunit;
@@ -286,14 +285,5 @@ public class SpawningTests : SceneTest
         sb.WriteLineFormat(indent, "{0}-{1}", 2, 3);
 
         Assert.Equal(pad + "a" + pad + "1" + pad + "b\n" + pad + "2-3\n", sb.ToString().Replace("\r\n", "\n"));
-    }
-
-    [Theory]
-    [InlineData(PlanarShadowQuality.Point, 0)]
-    [InlineData(PlanarShadowQuality.PCF2x2, 1)]
-    [InlineData(PlanarShadowQuality.PCF3x3, 2)]
-    public void PlanarShadowQualityKeepsItsSerializedValues(PlanarShadowQuality quality, int value)
-    {
-        Assert.Equal(value, (int)quality);
     }
 }

@@ -184,7 +184,7 @@ namespace FluffyUnderware.Curvy
             SyncSplineFromHierarchy();
             Refresh();
             IsInitialized = true;
-            OnInitialized.Invoke(new CurvySplineEventArgs(this, null));
+            OnInitialized.Invoke(new CurvySplineEventArgs());
         }
 
         private void Update() => Tick(CurvyUpdateMethod.Update);
@@ -298,7 +298,7 @@ namespace FluffyUnderware.Curvy
             {
                 m_TanCache[c] = (m_PosCache[Math.Min(c + 1, size - 1)] - m_PosCache[Math.Max(c - 1, 0)]).normalized;
             }
-            OnRefresh.Invoke(new CurvySplineEventArgs(this, null));
+            OnRefresh.Invoke(new CurvySplineEventArgs());
         }
 
         // ---- curve maths ----
@@ -879,7 +879,7 @@ namespace FluffyUnderware.Curvy
 
         private CurvySplineSegment InsertAt(int index, Vector3 localPosition)
         {
-            OnBeforeControlPointAdd.Invoke(new CurvySplineEventArgs(this, null));
+            OnBeforeControlPointAdd.Invoke(new CurvySplineEventArgs());
             CurvySplineSegment cp = new GameObject("CP").AddComponent<CurvySplineSegment>();
             cp.transform.SetParent(transform, false);
             if (m_RestrictTo2D)
@@ -889,7 +889,7 @@ namespace FluffyUnderware.Curvy
             cp.transform.localPosition = localPosition;
             m_ControlPoints.Insert(index, cp);
             Adopt();
-            OnAfterControlPointAdd.Invoke(new CurvySplineEventArgs(this, cp));
+            OnAfterControlPointAdd.Invoke(new CurvySplineEventArgs());
             Changed();
             return cp;
         }
@@ -921,13 +921,13 @@ namespace FluffyUnderware.Curvy
         private void Changed()
         {
             m_Dirty = true;
-            OnAfterControlPointChanges.Invoke(new CurvySplineEventArgs(this, null));
+            OnAfterControlPointChanges.Invoke(new CurvySplineEventArgs());
         }
 
         /// <summary>removeMirror also deletes the point's follow-up; removeInvalidHandles clears follow-ups left pointing at it.</summary>
         public void Delete(CurvySplineSegment seg, bool removeMirror = false, bool removeInvalidHandles = true)
         {
-            OnBeforeControlPointDelete.Invoke(new CurvySplineEventArgs(this, seg));
+            OnBeforeControlPointDelete.Invoke(new CurvySplineEventArgs());
             m_ControlPoints.Remove(seg);
             Detach(seg, true);
             if (removeInvalidHandles)
@@ -962,7 +962,7 @@ namespace FluffyUnderware.Curvy
         {
             foreach (CurvySplineSegment cp in m_ControlPoints.ToArray())
             {
-                OnBeforeControlPointDelete.Invoke(new CurvySplineEventArgs(this, cp));
+                OnBeforeControlPointDelete.Invoke(new CurvySplineEventArgs());
                 Detach(cp, deleteSplineSegments);
             }
             m_ControlPoints.Clear();

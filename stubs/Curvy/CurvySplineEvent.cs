@@ -1,4 +1,4 @@
-// Stand-in for the Curvy spline library's spline events: listeners get the spline and, for control point events, the point.
+// Stand-in for the Curvy spline library's spline events.
 using UnityEngine.Events;
 
 namespace FluffyUnderware.Curvy
@@ -9,14 +9,5 @@ namespace FluffyUnderware.Curvy
 
     public class CurvySplineEventArgs
     {
-        public CurvySplineEventArgs(CurvySpline spline, CurvySplineSegment controlPoint)
-        {
-            Spline = spline;
-            ControlPoint = controlPoint;
-        }
-
-        public CurvySpline Spline { get; }
-
-        public CurvySplineSegment ControlPoint { get; }
     }
 }

@@ -19,7 +19,7 @@ namespace Spine
         /// <summary>Plays animation on the track from its start, replacing what the track played.</summary>
         public TrackEntry SetAnimation(int trackIndex, Animation animation, bool loop)
         {
-            var entry = new TrackEntry(trackIndex, animation, loop);
+            var entry = new TrackEntry(animation, loop);
             m_Tracks[trackIndex] = entry;
             return entry;
         }
@@ -67,14 +67,11 @@ namespace Spine
 
     public class TrackEntry
     {
-        public TrackEntry(int trackIndex, Animation animation, bool loop)
+        public TrackEntry(Animation animation, bool loop)
         {
-            TrackIndex = trackIndex;
             Animation = animation;
             Loop = loop;
         }
-
-        public int TrackIndex { get; }
 
         public Animation Animation { get; }
 

@@ -10,8 +10,6 @@ namespace UnityEngine
         [SerializeField]
         private float m_OrthographicSize = 5f;
         [SerializeField]
-        private float m_NearClipPlane = 0.3f;
-        [SerializeField]
         private RenderTexture m_TargetTexture;
 
         public bool orthographic
@@ -24,12 +22,6 @@ namespace UnityEngine
         {
             get => m_OrthographicSize;
             set => m_OrthographicSize = value;
-        }
-
-        public float nearClipPlane
-        {
-            get => m_NearClipPlane;
-            set => m_NearClipPlane = value;
         }
 
         public RenderTexture targetTexture

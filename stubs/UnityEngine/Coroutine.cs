@@ -18,12 +18,9 @@ namespace UnityEngine
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
-            Routine = routine;
             MethodName = methodName;
             m_Stack.Push(routine);
         }
-
-        internal IEnumerator Routine { get; }
 
         internal string MethodName { get; set; }
 

@@ -54,8 +54,6 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
 
-        public int layer { get; set; }
-
         public bool activeSelf => m_ActiveSelf;
 
         public bool activeInHierarchy
@@ -230,7 +228,7 @@ namespace UnityEngine
         /// <summary>A copy of this object and its children, out of the scene; old to new in map.</summary>
         internal GameObject CloneHierarchy(Dictionary<Object, Object> map)
         {
-            var clone = new GameObject(name, false) { tag = tag, layer = layer, m_ActiveSelf = m_ActiveSelf };
+            var clone = new GameObject(name, false) { tag = tag, m_ActiveSelf = m_ActiveSelf };
             map[this] = clone;
             Transform t = transform, ct = clone.transform;
             map[t] = ct;

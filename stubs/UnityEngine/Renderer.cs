@@ -70,23 +70,13 @@ namespace UnityEngine
 
         public Texture2D texture { get; private set; }
 
-        public Rect rect { get; private set; }
-
-        public Vector2 pivot { get; private set; }
-
-        public float pixelsPerUnit { get; private set; }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f);
 
-        /// <summary>The pivot is given as a fraction of the rect and kept in pixels, as the engine keeps it.</summary>
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
             return new Sprite
             {
                 texture = texture,
-                rect = rect,
-                pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height),
-                pixelsPerUnit = pixelsPerUnit,
                 name = texture != null ? texture.name : ""
             };
         }

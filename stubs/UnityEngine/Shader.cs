@@ -86,8 +86,6 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
 
-        public int renderQueue { get; set; } = -1;
-
         public Color color
         {
             get => GetColor("_Color");
@@ -115,7 +113,6 @@ namespace UnityEngine
         private void CopyFrom(Material source)
         {
             shader = source.shader;
-            renderQueue = source.renderQueue;
             Properties = source.Properties.Copy();
             m_Keywords = new HashSet<string>(source.m_Keywords);
         }

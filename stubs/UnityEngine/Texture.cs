@@ -78,12 +78,9 @@ namespace UnityEngine
         {
             Resize(width, height);
             format = textureFormat;
-            mipmapCount = mipChain ? 1 + (int)Math.Floor(Math.Log(Math.Max(1, Math.Max(width, height)), 2)) : 1;
         }
 
         public TextureFormat format { get; private set; }
-
-        public int mipmapCount { get; private set; }
 
         public bool isReadable => m_Readable;
 

@@ -46,7 +46,7 @@ namespace UnityEngine.Networking
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            var operation = new UnityWebRequestAsyncOperation(this);
+            var operation = new UnityWebRequestAsyncOperation();
             Task.Run(() => Send(operation));
             return operation;
         }
@@ -116,8 +116,5 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        internal UnityWebRequestAsyncOperation(UnityWebRequest request) => webRequest = request;
-
-        public UnityWebRequest webRequest { get; }
     }
 }

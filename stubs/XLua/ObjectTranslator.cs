@@ -152,8 +152,6 @@ namespace XLua
 
         // ---- C# to Lua ----
 
-        public void PushAny(IntPtr L, object o) => Push(L, o);
-
         public void Push(IntPtr L, object o)
         {
             if (o == null)
