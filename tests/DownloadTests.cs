@@ -54,10 +54,12 @@ public class DownloadTests : SceneTest
             if (deltaTime == PlayerLoopRunner.DefaultDeltaTime)
             {
                 PlayerLoopRunner.Run(1);
-                continue;
             }
-            PlayerLoopRunner.Step(deltaTime);
-            Thread.Sleep(5);
+            else
+            {
+                PlayerLoopRunner.Step(deltaTime);
+                Thread.Sleep(5);
+            }
         }
         Assert.True(done());
     }
@@ -197,7 +199,7 @@ public class DownloadTests : SceneTest
         DynamicRes.Ins.TryGetFiles(new[] { "a", "b" }, cb, () => { }, true);
         StepUntil(() => got == 2);
 
-        Assert.True(File.Exists(Doc("b.prefab")));
+        Assert.Equal("{}", File.ReadAllText(Doc("b.prefab")));
         Assert.Empty(undone);
     }
 

@@ -79,6 +79,10 @@ public class SceneEffectsTests : SceneTest
         {
             PlayerLoopRunner.Step();
             Assert.InRange(camera.transform.position.z, -10.1f, -9.9f);
+            if (i == 19)
+            {
+                Assert.InRange(camera.orthographicSize, 2.6f, 4.9f);
+            }
         }
         Assert.Equal(5f, camera.orthographicSize);
         Assert.Equal(new Vector3(0f, 0f, -10f), camera.transform.localPosition);
