@@ -72,6 +72,30 @@ public class LuaRuntimeTests : LuaSceneTest
     }
 
     [Fact]
+    public void ASecondFogFadeStopsTheFirst()
+    {
+        using (var env = new LuaEnv())
+        {
+            env.DoString(@"
+                calls = ''
+                local go = CS.UnityEngine.GameObject('fog')
+                go:AddComponent(typeof(CS.UnityEngine.MeshRenderer)).sharedMaterial = CS.UnityEngine.Material(CS.UnityEngine.Shader.Find('Fog'))
+                local fog = go:AddComponent(typeof(CS.FensaVio.FogController))
+                fog.disappearCurve = CS.UnityEngine.AnimationCurve(CS.UnityEngine.Keyframe(0, 1), CS.UnityEngine.Keyframe(1, 0))
+                fog:InitData(2, 2, 10, 1)
+                fog:InitFog({0})
+                fog:PlayFogAnim(function() calls = calls .. 'first' end)
+                fog:PlayFogAnim(function() calls = calls .. 'second' end)");
+            for (int i = 0; i < 80; i++)
+            {
+                PlayerLoopRunner.Step();
+            }
+
+            Assert.Equal("second", env.Global.Get<string>("calls"));
+        }
+    }
+
+    [Fact]
     public void SpineEventReachesLuaThroughSpineManager()
     {
         RunLuaFile("spine.lua", 100);

@@ -50,8 +50,11 @@ namespace FensaVio
             _originMaterial = GetComponent<MeshRenderer>().sharedMaterial;
             // The material is copied so mask changes stay on this renderer instead of the shared
             // material asset.
+            Material lastFogMaterial = _fogmaterial;
             _fogmaterial = new Material(_originMaterial);
             GetComponent<MeshRenderer>().sharedMaterial = _fogmaterial;
+            if (lastFogMaterial != null)
+                Destroy(lastFogMaterial);
         }
 
         /// <summary>
@@ -94,6 +97,8 @@ namespace FensaVio
 
             // RHalf keeps only the red channel, so only the fog value passed to SetPixel is
             // stored.
+            if (fogTexture != null)
+                Destroy(fogTexture);
             fogTexture = new Texture2D(_width, _height, TextureFormat.RHalf, true)
             {
                 wrapMode = TextureWrapMode.Clamp
@@ -132,8 +137,9 @@ namespace FensaVio
         {
             if (gameObject.activeInHierarchy)
             {
-                StopCoroutine("EnablePlayFogAnim");
-                StartCoroutine(EnablePlayFogAnim(call));
+                if (_coroutine != null)
+                    StopCoroutine(_coroutine);
+                _coroutine = StartCoroutine(EnablePlayFogAnim(call));
             }
             else
             {
@@ -148,18 +154,21 @@ namespace FensaVio
         IEnumerator EnablePlayFogAnim(LuaFunction lua_call)
         {
             var blur = 1f;
-            // Runs _totalFrame + 1 steps. The last step writes 0 whatever value the curve ends at.
+            // Runs _totalFrame + 1 steps. The last step writes the end value (0 clear, 1 fog)
+            // whatever value the curve ends at.
             for (float i = 0; i <= _totalFrame; i++)
             {
                 blur = disappearCurve.Evaluate(i / _totalFrame);
                 yield return _waitYield;
                 int c, r;
-                // Only buffered pixels fade; all others keep their value.
+                // Only buffered pixels change: clear ones fade out along the curve, fog ones fade in
+                // along its mirror; all others keep their value.
                 foreach (KeyValuePair<int, bool> pair in _pixelBuffer)
                 {
                     c = pair.Key % _width;
                     r = (pair.Key - c) / _width;
-                    fogTexture.SetPixel(c, r, new Color(i >= _totalFrame ? 0f : blur, 1f, 1f, 1f));
+                    float fade = i >= _totalFrame ? 0f : blur;
+                    fogTexture.SetPixel(c, r, new Color(pair.Value ? 1f - fade : fade, 1f, 1f, 1f));
                 }
 
                 fogTexture.Apply();
