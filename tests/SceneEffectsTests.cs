@@ -111,6 +111,11 @@ public class SceneEffectsTests : SceneTest
         control.StopStretch();
         PlayerLoopRunner.Run(60);
         Assert.Equal(5f, camera.orthographicSize);
+
+        control.Stretch(0.5f, 2f, new Vector3(3f, 0f, 0f));
+        PlayerLoopRunner.Run(20);
+        control.Stop();
+        Assert.Equal(5f, camera.orthographicSize);
     }
 
     [Fact]

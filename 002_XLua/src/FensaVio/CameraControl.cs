@@ -114,6 +114,12 @@ namespace FensaVio
             _shakeOffset = Vector3.zero;
             _stretchOffset = Vector3.zero;
 
+            // 重置相机正交视窗大小
+            if (_stretchCoroutine != null && _camera != null && _camera.orthographic)
+            {
+                _camera.orthographicSize = _originalOrthographicSize;
+            }
+
             // 清空协程引用
             _shakeCoroutine = null;
             _stretchCoroutine = null;
