@@ -218,14 +218,17 @@ public class SceneEffectsTests : SceneTest
     }
 
     [Fact]
-    public void TimelineSpeedReachesTheRootPlayableOnlyWhenChanged()
+    public void TimelineSpeedReachesTheRootPlayable()
     {
         var go = new GameObject("Timeline", typeof(PlayableDirector));
+        go.SetActive(false);
         var changer = go.AddComponent<TimelineSpeedChanger>();
         FieldInfo speed = typeof(TimelineSpeedChanger).GetField("speed", BindingFlags.Instance | BindingFlags.NonPublic);
+        speed.SetValue(changer, 2f);
+        go.SetActive(true);
         Playable root = go.GetComponent<PlayableDirector>().playableGraph.GetRootPlayable(0);
         PlayerLoopRunner.Step();
-        Assert.Equal(1.0, root.GetSpeed());
+        Assert.Equal(2.0, root.GetSpeed());
 
         speed.SetValue(changer, 2.5f);
         PlayerLoopRunner.Step();

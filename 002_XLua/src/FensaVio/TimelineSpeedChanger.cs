@@ -16,9 +16,9 @@ namespace FensaVio
         private void Awake()
         {
             m_timeLine = GetComponent<PlayableDirector>();
-            // Starts equal to speed, so the serialized value is pushed to the graph only after
-            // speed changes at runtime.
-            currentSpeed = speed;
+            // The graph plays at speed 1 until told otherwise, so a serialized speed other than 1
+            // is pushed on the first Update.
+            currentSpeed = 1f;
         }
 
         private void Update()
