@@ -106,17 +106,22 @@ public class DownloadTests : SceneTest
         mgr.AddTask(server.Url("b"), () => b++, null, "dl/b.bin");
         mgr.AddTask(server.Url("missing"), () => failed++, null, "dl/missing.bin");
         mgr.AddTask(server.Url("hold"), () => failed++, null, "dl/hold.bin");
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        string refused = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}/a";
+        closed.Stop();
+        mgr.AddTask(refused, () => failed++, null, "dl/refused.bin");
 
-        StepUntil(() => a == 1 && b == 1 && Warned("missing"));
+        StepUntil(() => a == 1 && b == 1 && Warned("missing") && Warned(refused));
         StepUntil(() => Warned("hold"), 1f);
 
         Assert.Equal((1, 1, 0), (a, b, failed));
         Assert.Equal("a body", aFileAtCallback);
         Assert.Equal("b body", File.ReadAllText(Doc("dl/b.bin")));
-        Assert.False(File.Exists(Doc("dl/missing.bin")) || File.Exists(Doc("dl/hold.bin")));
+        Assert.False(File.Exists(Doc("dl/missing.bin")) || File.Exists(Doc("dl/hold.bin")) || File.Exists(Doc("dl/refused.bin")));
         Assert.Equal(
             new[] { $"download failed: {server.Url("hold")} reason: slow download", $"download failed: {server.Url("missing")} reason: HTTP/1.1 404 Not Found" },
-            Logged.Where(l => l.type == LogType.Warning).Select(l => l.text).OrderBy(t => t, StringComparer.Ordinal));
+            Logged.Where(l => l.type == LogType.Warning && !l.text.Contains(refused)).Select(l => l.text).OrderBy(t => t, StringComparer.Ordinal));
     }
 
     [Fact]
@@ -183,6 +188,7 @@ public class DownloadTests : SceneTest
         StepUntil(() => ran == 4);
 
         Assert.NotSame(old, DownloadTaskMgr.Ins);
+        Assert.DoesNotContain(Logged, l => l.type == LogType.Exception);
         Assert.Equal(0, dropped);
         Assert.DoesNotContain("dropped", server.Requests);
     }

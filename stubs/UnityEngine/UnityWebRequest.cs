@@ -7,12 +7,13 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         private static readonly HttpClient s_Client = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
         private long m_Length = -1;
         private long m_Received;
         private volatile bool m_Done;
+        private readonly CancellationTokenSource m_Abort = new CancellationTokenSource();
 
         public UnityWebRequest(string url)
         {
@@ -53,7 +54,7 @@ namespace UnityEngine.Networking
 
         private async Task Send(UnityWebRequestAsyncOperation operation)
         {
-            using var cancel = new CancellationTokenSource();
+            using var cancel = CancellationTokenSource.CreateLinkedTokenSource(m_Abort.Token);
             if (timeout > 0)
             {
                 cancel.CancelAfter(TimeSpan.FromSeconds(timeout));
@@ -87,6 +88,9 @@ namespace UnityEngine.Networking
             m_Done = true;
             operation.Complete();
         }
+
+        /// <summary>Aborts a transfer still running.</summary>
+        public void Dispose() => m_Abort.Cancel();
     }
 
     public class DownloadHandler

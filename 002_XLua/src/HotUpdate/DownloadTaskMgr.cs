@@ -41,7 +41,7 @@ namespace HotUpdate
 
         /// <summary>
         /// Clear drops the singleton so the next Ins builds a new one. Downloads already running
-        /// still finish, and their completion checks taskMap for null.
+        /// still finish, and their completion checks taskMap and taskList for null.
         /// </summary>
         public void Dispose()
         {
@@ -95,7 +95,7 @@ namespace HotUpdate
         public void CheckDo()
         {
             // At most one task starts per call; each completion calls this again.
-            if (doingCount >= maxDoingCount)
+            if (doingCount >= maxDoingCount || taskList == null)
             {
                 return;
             }
@@ -221,7 +221,7 @@ namespace HotUpdate
             yield return null;
             // Stall check: every 10 frames, once more than 10 s of fixedTime has passed, progress
             // must have grown by 0.0001 or the task fails. Progress callbacks fire at most once
-            // per window, and their exceptions are swallowed.
+            // per window, and their exceptions are logged.
             int count = 0;
             var beginTime = Time.fixedTime;
             var lastProgress = 0f;
@@ -236,6 +236,7 @@ namespace HotUpdate
                         var p = req.downloadProgress;
                         if (p - lastProgress < 0.0001)
                         {
+                            req.Dispose();
                             DownFail("slow download");
                             yield break;
                         }
@@ -248,8 +249,9 @@ namespace HotUpdate
                             {
                                 pg();
                             }
-                            catch
+                            catch (Exception e)
                             {
+                                Debug.LogException(e);
                             }
                         }
                     }
@@ -260,15 +262,17 @@ namespace HotUpdate
                 yield return null;
             }
 
-            //Check for HTTP protocol errors (i.e. “404”, “403” etc)
-            if (req.responseCode >= 300)
+            //Check for HTTP protocol errors (i.e. “404”, “403” etc) and connection errors (code 0)
+            if (req.responseCode >= 300 || !string.IsNullOrEmpty(req.error))
             {
                 DownFail(req.error);
+                req.Dispose();
                 yield break;
             }
 
             //The data is available in the Handler.
             var data = req.downloadHandler.data; //Binary form
+            req.Dispose();
             DownSuccess(data);
         }
 
@@ -303,8 +307,9 @@ namespace HotUpdate
                 {
                     cb();
                 }
-                catch
+                catch (Exception e)
                 {
+                    Debug.LogException(e);
                 }
             }
             // finishCb runs last, and after it the manager disposes the task.
