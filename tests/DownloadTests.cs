@@ -228,7 +228,9 @@ public class DownloadTests : SceneTest
     {
         SetLuaHooks("hold/");
         GameObject holder = Creater("Fx/Boom");
+        GameObject early = Creater("Fx/Boom");
         StepUntil(() => server.Requests.Length == 1);
+        UnityEngine.Object.Destroy(early);
         StepUntil(() => progressed > 0, 1f);
 
         UnityEngine.Object.Destroy(holder);
@@ -236,7 +238,7 @@ public class DownloadTests : SceneTest
         server.Release.Release();
         StepUntil(() => File.Exists(Doc("Fx/Boom.prefab")));
 
-        Assert.Single(undone);
+        Assert.Equal(2, undone.Count);
         Assert.Null(GameObject.Find("Boom(Clone)"));
     }
 

@@ -19,6 +19,7 @@ namespace HotUpdate
             // TryGetFile.
             action_fcb = fcb;
             action_pcb = pcb;
+            isDownloading = true;
             DynamicRes.Ins.TryGetFile(object_url, action_fcb, action_pcb, true);
         }
 
@@ -61,8 +62,7 @@ namespace HotUpdate
 
         void pcb()
         {
-            // Set only by the progress callback, which fires after at least 10 s. Destroying the
-            // object earlier does not call Undo.
+            // Also set from Awake until fcb runs, so destroying the object before then calls Undo.
             isDownloading = true;
         }
 
