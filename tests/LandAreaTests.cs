@@ -179,6 +179,19 @@ public class LandAreaTests : SceneTest
         Assert.Equal(56, Count(Overlay(mgr._occupyingAreas[2].Item2)._paintData, 2));
     }
 
+    [Fact]
+    public void ARemovedPreviewLeavesTheNextHolderOfItsOverlayAlone()
+    {
+        LandAreaMgr first = Map(10, Obs(10)), second = Map(10, Obs(10));
+        first.DrawMovingLandArea(A(1, 1, 0, 0, 2, 2));
+        first.RemoveMovingLandArea();
+        second.DrawMovingLandArea(A(1, 1, 0, 0, 2, 2));
+        first.DrawMovingLandArea(A(1, 1, 0, 0, 2, 2));
+
+        Assert.NotEqual(first.movingArea, second.movingArea);
+        Assert.True(ObjectManager.Instance.GetObjById(second.movingArea).activeSelf);
+    }
+
     /// <summary>Colour 1 holds x 0..2 of row 0..2 on a 10-cell map.</summary>
     [Theory]
     [InlineData(3, 0, 1, true, true)]

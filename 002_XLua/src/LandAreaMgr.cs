@@ -260,6 +260,7 @@ public class LandAreaMgr : MonoBehaviour, ILandAreaMgr
         if (movingArea != -1)
         {
             ObjectManager.Instance.RecycleObj(movingArea);
+            movingArea = -1;
         }
     }
 
