@@ -192,6 +192,15 @@ public class LandAreaTests : SceneTest
         Assert.True(ObjectManager.Instance.GetObjById(second.movingArea).activeSelf);
     }
 
+    [Fact]
+    public void AnUpdatedCellKeepsAColourIdOfAHundredOrMore()
+    {
+        LandAreaMgr mgr = Map(10, Obs(10));
+        mgr.UpdateAreas(new[] { A(1, 103, 0, 0, 2, 2) }, new Area[0]);
+
+        Assert.Equal(103, Px(mgr, 0, 0).Item1);
+    }
+
     /// <summary>Colour 1 holds x 0..2 of row 0..2 on a 10-cell map.</summary>
     [Theory]
     [InlineData(3, 0, 1, true, true)]

@@ -73,9 +73,8 @@ namespace Border
             {
                 int x = index % _mapSize;
                 int y = index / _mapSize;
-                // Ids wrap modulo 100 here. For example, id 103 is written as 3/256.
-                _color.r = (mgr.GetColorId(index) % 100) * interval;
-                _color.g = (mgr.GetEdgeColorId(index) % 100) * interval;
+                _color.r = mgr.GetColorId(index) * interval;
+                _color.g = mgr.GetEdgeColorId(index) * interval;
                 _color.b = 0;
                 _color.a = mgr.MapState[index];
                 SetPixel(x,y, _color);
