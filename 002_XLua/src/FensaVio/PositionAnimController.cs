@@ -100,6 +100,10 @@ namespace FensaVio
             PositionAnimSO newPositionAnimConfig = ResMgr.LoadScriptObj(path) as PositionAnimSO;
             _positionAnimSo = newPositionAnimConfig;
             currentPath = path;
+            if (_positionAnimSo == null) // 没有位置动画配置则停止
+            {
+                StopAnim();
+            }
         }
 
         void OnDisable()

@@ -30,11 +30,12 @@ namespace FensaVio
 
         public void OnDestroy()
         {
-            // With the Lua references released and Instance cleared, listeners drop their events
-            // from here on.
+            // With the Lua references released and Instance cleared (if it is this manager),
+            // listeners drop their events from here on.
             onDelegateSpineCompleteEvents = null;
             onDelegateSpineEvents = null;
-            Instance = null;
+            if (Instance == this)
+                Instance = null;
         }
     }
 }

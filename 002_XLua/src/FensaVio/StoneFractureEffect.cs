@@ -440,6 +440,8 @@ namespace FensaVio
             for (int i = 0; i < fragmentTransforms.Count; i++)
             {
                 Transform fragment = fragmentTransforms[i];
+                if (fragment == null)
+                    continue;
 
                 // 重置速度为零
                 fragmentVelocities[i] = Vector3.zero;
@@ -458,8 +460,6 @@ namespace FensaVio
                 // 恢复到初始位置和旋转
                 if (i < initialPositions.Count && i < initialRotations.Count && i < fragmentInitialScales.Count)
                 {
-                    // RecordInitialPositions skips null fragments, so these lists can be shorter
-                    // than fragmentTransforms. Fragments past their end keep their current pose.
                     fragment.localPosition = initialPositions[i];
                     fragment.localRotation = initialRotations[i];
                     // 恢复初始缩放大小
@@ -489,6 +489,14 @@ namespace FensaVio
                     initialRotations.Add(fragment.localRotation);
                     // 记录初始缩放大小
                     fragmentInitialScales.Add(fragment.localScale);
+                }
+                else
+                {
+                    // A destroyed fragment keeps its slot, so the lists stay on fragmentTransforms'
+                    // indices.
+                    initialPositions.Add(Vector3.zero);
+                    initialRotations.Add(Quaternion.identity);
+                    fragmentInitialScales.Add(Vector3.one);
                 }
             }
         }
