@@ -356,6 +356,11 @@ namespace MyTileMap
                     string json = File.ReadAllText(filePath);
                     
                     SimpleTileMapData data = JsonUtility.FromJson<SimpleTileMapData>(json);
+                    // A short or missing tile array is refused before the current map is replaced.
+                    if (data.tileTypeArray.Length < data.gridWidth * data.gridHeight)
+                    {
+                        throw new ArgumentException("tileTypeArray holds fewer than gridWidth * gridHeight tiles");
+                    }
                     
                     // Size fields are assigned before InitializeTileMap so the grid is reallocated
                     // at the imported dimensions.
@@ -373,8 +378,6 @@ namespace MyTileMap
                     {
                         for (int y = 0; y < this.gridHeight; y++)
                         {
-                            // An array shorter than gridWidth * gridHeight throws here, and the
-                            // catch below logs it.
                             this.tileTypeGrid[x, y] = data.tileTypeArray[x + y * this.gridWidth];
                         }
                     }
