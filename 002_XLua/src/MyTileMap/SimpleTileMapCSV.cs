@@ -346,12 +346,13 @@ namespace MyTileMap
                             // Export writes floored world coordinates, not grid indices, so the
                             // file depends on gridOrigin and gridSize. With origin zero and size
                             // 1, cell (2,3) has its centre at (2.5, 0, 3.5) and is written as x 2,
-                            // z 3.
+                            // z 3. Cells smaller than 1 are counted in cells, so that neighbours
+                            // do not floor to the same coordinate.
                             Vector3 worldPos = GetWorldPosition(gridPos);
                             
                             // 转换为整数坐标
-                            int intX = Mathf.FloorToInt(worldPos.x);
-                            int intZ = Mathf.FloorToInt(worldPos.z);
+                            int intX = Mathf.FloorToInt(worldPos.x / Mathf.Min(gridSize.x, 1f));
+                            int intZ = Mathf.FloorToInt(worldPos.z / Mathf.Min(gridSize.y, 1f));
                             
                             // 将坐标添加到对应的类型组中
                             if (!typeGroups.ContainsKey(typeId))
@@ -556,8 +557,10 @@ namespace MyTileMap
                         for (int z = zStart; z <= zEnd; z++)
                         {
                             // 从整数坐标转换为网格坐标
-                            Vector3 worldPos = new Vector3(x + 0.5f, 0, z + 0.5f);
-                            Vector2Int gridPos = GetGridPosition(worldPos);
+                            Vector3 localPos = new Vector3((x + 0.5f) * Mathf.Min(gridSize.x, 1f), 0, (z + 0.5f) * Mathf.Min(gridSize.y, 1f)) - gridOrigin;
+                            // A unit whose middle lies on a cell edge goes to the cell below, whose
+                            // centre the unit holds.
+                            Vector2Int gridPos = new Vector2Int(Mathf.CeilToInt(localPos.x / gridSize.x) - 1, Mathf.CeilToInt(localPos.z / gridSize.y) - 1);
                             
                             if (IsValidGridPosition(gridPos))
                             {
