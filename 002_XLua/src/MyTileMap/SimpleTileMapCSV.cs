@@ -487,11 +487,10 @@ namespace MyTileMap
                 // A missing file leaves the map unchanged and logs nothing.
                 if (File.Exists(filePath))
                 {
-                    // Clearing before reading makes the file the whole state of the map rather
-                    // than an overlay on it.
-                    ClearAllTiles();
-                    
                     string[] lines = File.ReadAllLines(filePath, Encoding.UTF8);
+                    // Clearing before parsing makes the file the whole state of the map rather
+                    // than an overlay on it; a file that cannot be read leaves the map as it was.
+                    ClearAllTiles();
                     
                     // 跳过头部
                     for (int i = 1; i < lines.Length; i++)
