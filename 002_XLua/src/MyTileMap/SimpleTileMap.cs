@@ -413,6 +413,7 @@ namespace MyTileMap
         // 获取所有类型统计
         public Dictionary<int, int> GetTypeStatistics()
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             Dictionary<int, int> stats = new Dictionary<int, int>();
             
             for (int x = 0; x < this.gridWidth; x++)
@@ -461,6 +462,7 @@ namespace MyTileMap
         // 查找指定类型的所有瓦片
         public List<Vector2Int> FindTilesOfType(int typeId)
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             // Positions are listed column by column, x outer and y inner.
             List<Vector2Int> found = new List<Vector2Int>();
             
@@ -481,6 +483,7 @@ namespace MyTileMap
         // 批量替换瓦片类型
         public int ReplaceTileType(int fromTypeId, int toTypeId)
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             // Equal ids would rewrite every matching cell to itself, so nothing is done and 0 is
             // returned.
             if (fromTypeId == toTypeId) return 0;
@@ -516,6 +519,7 @@ namespace MyTileMap
         // 获取指定类型瓦片的数量
         public int GetTileTypeCount(int typeId)
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             int count = 0;
             for (int x = 0; x < this.gridWidth; x++)
             {

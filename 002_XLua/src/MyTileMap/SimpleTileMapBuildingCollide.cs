@@ -498,6 +498,7 @@ namespace MyTileMap
         // 获取地块类型统计信息
         public Dictionary<int, int> GetTypeStatistics()
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             Dictionary<int, int> stats = new Dictionary<int, int>();
 
             for (int x = 0; x < gridWidth; x++)
@@ -542,6 +543,7 @@ namespace MyTileMap
         // 查找所有指定类型的地块位置
         public List<Vector2Int> FindTilesOfType(int typeId)
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             List<Vector2Int> positions = new List<Vector2Int>();
 
             for (int x = 0; x < gridWidth; x++)
@@ -561,6 +563,7 @@ namespace MyTileMap
         // 批量替换地块类型
         public int ReplaceTileType(int fromTypeId, int toTypeId)
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             // Returns 0 when both IDs are the same, so no cell is counted.
             if (fromTypeId == toTypeId) return 0;
 
@@ -594,6 +597,7 @@ namespace MyTileMap
         // 获取指定类型的地块数量
         public int GetTileTypeCount(int typeId)
         {
+            if (tileTypeGrid == null) InitializeTileMap();
             int count = 0;
 
             for (int x = 0; x < gridWidth; x++)

@@ -607,6 +607,8 @@ namespace MyTileMap
         /// <returns>类型统计字典</returns>
         public Dictionary<int, int> GetTypeStatistics()
         {
+            if (tileTypeGrid == null)
+                InitializeTileMap();
             var stats = new Dictionary<int, int>();
             
             // 统计各类型数量
@@ -614,9 +616,7 @@ namespace MyTileMap
             {
                 for (int z = 0; z < gridHeight; z++)
                 {
-                    // Unlike the setters, the counting and search methods here do not create the
-                    // array, so Awake or an earlier get or set must have run first. The result
-                    // includes type 0 for empty cells.
+                    // The result includes type 0 for empty cells.
                     int typeId = tileTypeGrid[x, z];
                     if (stats.ContainsKey(typeId))
                     {
@@ -673,6 +673,8 @@ namespace MyTileMap
         /// <returns>地块位置列表</returns>
         public List<Vector2Int> FindTilesOfType(int typeId)
         {
+            if (tileTypeGrid == null)
+                InitializeTileMap();
             List<Vector2Int> tiles = new List<Vector2Int>();
             
             for (int x = 0; x < gridWidth; x++)
@@ -697,6 +699,8 @@ namespace MyTileMap
         /// <returns>替换的地块数量</returns>
         public int ReplaceTileType(int fromTypeId, int toTypeId)
         {
+            if (tileTypeGrid == null)
+                InitializeTileMap();
             // Passing 0 as fromTypeId fills every empty cell. The return value counts only the
             // cells that changed.
             if (fromTypeId == toTypeId)
@@ -733,6 +737,8 @@ namespace MyTileMap
         /// <returns>地块数量</returns>
         public int GetTileTypeCount(int typeId)
         {
+            if (tileTypeGrid == null)
+                InitializeTileMap();
             int count = 0;
             
             for (int x = 0; x < gridWidth; x++)
