@@ -101,6 +101,7 @@ public class AudioTests : SceneTest
         PlayerLoopRunner.Step();
         AudioSource click = Source("ui_click_common");
         Assert.True(click.isPlaying);
+        Assert.Equal(1f, click.spatialBlend);
         Assert.Equal(0.6f, click.volume);
         Assert.Equal(click.transform.position.x, click.transform.position.z);
         Assert.Equal(0.3f, music.volume, 3);
@@ -121,7 +122,9 @@ public class AudioTests : SceneTest
         PlayerLoopRunner.Step();
         view.BtnPauseSound();
         AudioSource[] clicks = Object.FindObjectsOfType<AudioSource>().Where(s => s.clip == click.clip).ToArray();
-        Assert.Equal(2, clicks.Length);
+        // The ended 3D click freed its player: the 2D click reuses it, as a 2D source.
+        Assert.Same(click, clicks.Single());
+        Assert.Equal(0f, click.spatialBlend);
         Assert.DoesNotContain(clicks, s => s.isPlaying);
         view.BtnMuteSound();
         Assert.All(clicks, s => Assert.Equal(0f, s.volume));

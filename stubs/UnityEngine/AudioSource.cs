@@ -6,6 +6,7 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
+        public float spatialBlend;
 
         private bool m_Playing;
         private bool m_Paused;

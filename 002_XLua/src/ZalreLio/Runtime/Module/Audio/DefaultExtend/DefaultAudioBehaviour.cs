@@ -7,7 +7,8 @@ using UnityEngine.Serialization;
 namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
 {
     /// <summary>
-    /// One pooled AudioSource player. IsFree is false only between a completed clip load and Stop.
+    /// One pooled AudioSource player. IsFree is false from a play until Stop or the end of a clip
+    /// that does not loop.
     /// </summary>
     public class DefaultAudioBehaviour : MonoBehaviour
     {
@@ -26,6 +27,7 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
         private bool follow;
         private Transform followTrans;
         private bool isActive;
+        private bool isLoading;
         private Action playFinishCallBack;
         private float playFinishTime;
 
@@ -33,7 +35,7 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
 
         public string AudioId => audioId;
         
-        public bool IsFree => !isActive;
+        public bool IsFree => !isActive && !isLoading;
 
         void Awake()
         {
@@ -58,14 +60,16 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             }
 
             // The timer runs once the clip is loaded and stops while paused. PlayFinish resets it,
-            // so the finish callback repeats every clip length plus delay. A 3 s clip with a 0.5 s
-            // delay fires at 3.5 s, 7 s and so on.
+            // so for a looping clip the finish callback repeats every clip length plus delay. A 3 s
+            // clip with a 0.5 s delay fires at 3.5 s, 7 s and so on.
             if (!pauseAudio && isActive)
             {
                 delayDataTime += elapseSeconds;
                 if (delayDataTime > playFinishTime)
                 {
                     PlayFinish();
+                    // A clip that does not loop has ended, so its player is free again.
+                    isActive = isLoop;
                 }
             }
         }
@@ -95,6 +99,8 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
         
         public void PlayMusic(string assetsPath, bool loopMusic = true, float delayTime = 0)
         {
+            follow = false;
+            audioSource.spatialBlend = 0f;
             InitData(assetsPath, loopMusic,delayTime);
         }
 
@@ -102,6 +108,7 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
         {
             follow = true;
             followTrans = target;
+            audioSource.spatialBlend = 1f;
             InitData(assetsPath, loopMusic,delayTime);
 
         }
@@ -112,6 +119,7 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             // it.
             transformCache.position = position;
             follow = false;
+            audioSource.spatialBlend = 1f;
             InitData(assetsPath, loopMusic,delayTime);
         }
 
@@ -123,6 +131,9 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             audioId = assetsPath;
             isLoop = loopMusic;
             delay = delayTime;
+            pauseAudio = false;
+            // The player is taken from here on, so no other play gets it while the clip loads.
+            isLoading = true;
             Play();
         }
 
@@ -137,6 +148,7 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             // time are only set once it arrives.
             ResourceRequest request = Resources.LoadAsync<AudioClip>(audioId);
             yield return request;
+            isLoading = false;
             audioSource.clip = (AudioClip)request.asset;
             audioSource.loop = isLoop;
             audioSource.PlayDelayed(delay);
@@ -149,7 +161,9 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
         public void Stop()
         {
             // The finish callback runs before the player is marked free, so a lowered music volume
-            // is restored on stop and on destroy.
+            // is restored on stop and on destroy. A clip still loading is dropped, so it never starts.
+            StopAllCoroutines();
+            isLoading = false;
             PlayFinish();
             isActive = false;
             audioSource.Stop();
