@@ -23,7 +23,7 @@ public class AudioTests : SceneTest
         AudioHelper.Instance.Release();
         AudioHelper.Instance.CleanInstance();
         base.Dispose();
-        // Destroyed players' finish callbacks can add a player to the shared pool: empty it again.
+        // A back end that was replaced, or a test's own, leaves its players in the shared pool: empty it.
         DefaultAudioBehaviourListCache.Release();
     }
 
@@ -220,6 +220,48 @@ public class AudioTests : SceneTest
         Assert.True(audio.StopSound(second));
         Assert.Equal(musicVolume, music.volume);
         Assert.True(music.isPlaying);
+    }
+
+    [Fact]
+    public void DefaultBackEndKeepsMusicOnItsOwnPlayerAndHonoursStopMuteAndPause()
+    {
+        var audio = new DefaultAudioExtend();
+        audio.Init(new GameObject("AudioRoot").transform, null, 0.4f);
+        // Stopped before its clip has loaded, the sound stays silent and its player free.
+        audio.StopSound(audio.PlaySound(ClickClip, false, false));
+        Frames(audio, 1);
+        Assert.DoesNotContain(Object.FindObjectsOfType<AudioSource>(), s => s.isPlaying);
+
+        // Muted before it starts, the music gets a player of its own, apart from a sound played in the same frame.
+        audio.MusicMute = true;
+        audio.PlayMusic(MusicClip, true, 0f);
+        audio.PlaySound(ClickClip, false, false);
+        Frames(audio, 1);
+        Assert.True(Source("ui_click_common").isPlaying);
+        AudioSource music = Source("_outer_inner");
+        audio.SoundVolume = 0.5f;
+        audio.PauseAllSound(true);
+        audio.StopAllSound();
+        Assert.True(music.isPlaying);
+        Assert.Equal(0f, music.volume);
+
+        // The paused, then stopped player is reused: the sound still ends and the music comes back up.
+        audio.MusicMute = false;
+        audio.PlaySound(ClickClip, true, false);
+        Frames(audio, 1);
+        Assert.Equal(0.6f, music.volume, 3);
+        Frames(audio, 20);
+        Assert.Equal(1f, music.volume);
+
+        // A sound that takes the stopped music's player keeps it: new music gets another.
+        audio.PlaySound(ClickClip, true, false);
+        audio.StopAllMusic();
+        audio.PlaySound(MusicClip, false, false);
+        Frames(audio, 20);
+        audio.PlayMusic(MusicClip, true, 0f);
+        Frames(audio, 1);
+        audio.StopAllSound();
+        Assert.Contains(Object.FindObjectsOfType<AudioSource>(), s => s.isPlaying);
     }
 
     [Fact]

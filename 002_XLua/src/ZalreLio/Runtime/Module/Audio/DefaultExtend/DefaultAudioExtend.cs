@@ -18,10 +18,12 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             get
             {
                 // Music keeps one player, so a new PlayMusic replaces the current track on the
-                // same object.
+                // same object. A free player may still be listed for an earlier sound; it leaves
+                // that list.
                 if (musicAudio == null)
                 {
                     musicAudio = DefaultAudioBehaviourListCache.Get();
+                    soundCaches.Remove(musicAudio);
                 }
 
                 return musicAudio;
@@ -73,19 +75,16 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
                 musicMute = value;
                 // Mute works through volume: the current volume is saved and set to 0, and unmute
                 // writes the saved value back. While muted, MusicVolume reads 0, and a volume set
-                // during mute is overwritten on unmute. With no music player, only the flag
-                // changes.
-                if (musicAudio != null)
+                // during mute is overwritten on unmute. With no music player, the next PlayMusic
+                // applies the stored volume.
+                if (musicMute)
                 {
-                    if (musicMute)
-                    {
-                        lastMusicVolume = MusicVolume;
-                        MusicVolume = 0;
-                    }
-                    else
-                    {
-                        MusicVolume = lastMusicVolume;
-                    }
+                    lastMusicVolume = MusicVolume;
+                    MusicVolume = 0;
+                }
+                else
+                {
+                    MusicVolume = lastMusicVolume;
                 }
             }
         }
@@ -98,7 +97,7 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             set
             {
                 soundMute = value;
-                // Unlike music, this saves and zeroes the volume even when no sound is playing.
+                // As for music, this saves and zeroes the volume even when no sound is playing.
                 if (soundMute)
                 {
                     lastSoundVolume = SoundVolume;
@@ -347,9 +346,10 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             var temp = MusicVolume - reduceMusic < 0 ? 0 : MusicVolume - reduceMusic;
             MusicAudio.SetVolume(temp);
             // The restore reads MusicVolume when the sound ends or stops. A change made in the
-            // meantime is honoured, and a muted track stays at 0.
+            // meantime is honoured, and a muted track stays at 0. The setter leaves it when no
+            // music player is left, as after a sound took the stopped music's.
             defaultAudioBehaviour.PlayFinishCallBack(
-                () => { MusicAudio.SetVolume(MusicVolume); });
+                () => { MusicVolume = MusicVolume; });
         }
 
         /// <summary>
@@ -358,6 +358,13 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
         private DefaultAudioBehaviour GetOrCreateDefaultAudioBehaviour()
         {
             var defaultAudioBehaviour = DefaultAudioBehaviourListCache.Get();
+            // A stopped music's player goes to the sound; the next PlayMusic takes another one.
+            if (defaultAudioBehaviour == musicAudio)
+            {
+                musicAudio = null;
+            }
+            // A reused player is listed once.
+            soundCaches.Remove(defaultAudioBehaviour);
             soundCaches.Add(defaultAudioBehaviour);
             return defaultAudioBehaviour;
         }
