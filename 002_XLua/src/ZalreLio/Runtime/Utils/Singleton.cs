@@ -26,7 +26,8 @@ namespace ZalreLio.Runtime.Utils
         {
             get
             {
-                if (_instance == null)
+                // Compared as an engine Object, so a destroyed instance counts as missing.
+                if (_instance as Object == null)
                 {
                     // The new GameObject is named after T and gets T as its component.
                     // DontDestroyOnLoad keeps it across scene loads.
