@@ -152,10 +152,11 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             audioSource.clip = (AudioClip)request.asset;
             audioSource.loop = isLoop;
             audioSource.PlayDelayed(delay);
-            isActive = true;
             delayDataTime = 0;
-            // For example, a 2.5 s clip with a 1 s delay finishes at 3.5 s.
+            // For example, a 2.5 s clip with a 1 s delay finishes at 3.5 s. With no clip this
+            // throws, and the player stays free.
             playFinishTime = audioSource.clip.length + delay;
+            isActive = true;
         }
 
         public void Stop()

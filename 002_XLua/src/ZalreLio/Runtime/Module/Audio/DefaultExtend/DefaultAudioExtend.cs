@@ -346,10 +346,15 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
             var temp = MusicVolume - reduceMusic < 0 ? 0 : MusicVolume - reduceMusic;
             MusicAudio.SetVolume(temp);
             // The restore reads MusicVolume when the sound ends or stops. A change made in the
-            // meantime is honoured, and a muted track stays at 0. The setter leaves it when no
-            // music player is left, as after a sound took the stopped music's.
-            defaultAudioBehaviour.PlayFinishCallBack(
-                () => { MusicVolume = MusicVolume; });
+            // meantime is honoured, and a muted track stays at 0. No player is made when none is
+            // left, as after a sound took the stopped music's.
+            defaultAudioBehaviour.PlayFinishCallBack(() =>
+            {
+                if (musicAudio != null)
+                {
+                    musicAudio.SetVolume(MusicVolume);
+                }
+            });
         }
 
         /// <summary>
