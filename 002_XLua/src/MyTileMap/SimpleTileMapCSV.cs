@@ -307,8 +307,7 @@ namespace MyTileMap
             {
                 for (int y = 0; y < gridHeight; y++)
                 {
-                    Vector2Int gridPos = new Vector2Int(x, y);
-                    UpdateTileVisual(gridPos);
+                    UpdateTileVisual(new Vector2Int(x, y));
                 }
             }
         }
@@ -388,8 +387,7 @@ namespace MyTileMap
                         zList = zList.Distinct().OrderBy(z => z).ToList();
                         
                         // 压缩Z坐标序列
-                        var compressedZRanges = CompressZCoordinates(x, zList);
-                        compressedCoords.AddRange(compressedZRanges);
+                        compressedCoords.AddRange(CompressZCoordinates(x, zList));
                     }
                     
                     // 组合成最终的压缩字符串
@@ -507,8 +505,7 @@ namespace MyTileMap
                             int typeId;
                             if (int.TryParse(parts[0], out typeId))
                             {
-                                string compressedCoords = parts[1];
-                                ParseCompressedCoordinates(compressedCoords, typeId);
+                                ParseCompressedCoordinates(parts[1], typeId);
                             }
                         }
                     }
