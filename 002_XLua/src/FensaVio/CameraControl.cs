@@ -238,8 +238,7 @@ namespace FensaVio
                 float t = elapsed / (duration / 2);
 
                 // 逐渐调整视野大小
-                float newSize = Mathf.Lerp(startSize, targetSize, t);
-                _camera.orthographicSize = newSize;
+                _camera.orthographicSize = Mathf.Lerp(startSize, targetSize, t);
 
                 // 计算锚点相对于相机中心的偏移
                 // 根据新的视野大小调整视口位置
@@ -247,8 +246,7 @@ namespace FensaVio
                     viewportAnchor.y, viewportAnchor.z));
 
                 // 计算偏移量
-                Vector3 offset = worldAnchor - adjustedViewportPos + _stretchOffset;
-                _stretchOffset = offset;
+                _stretchOffset = worldAnchor - adjustedViewportPos + _stretchOffset;
 
                 // 更新计时器
                 elapsed += Time.deltaTime;
@@ -272,8 +270,7 @@ namespace FensaVio
                 float t = elapsed / (duration / 2);
 
                 // 逐渐恢复视野大小
-                float newSize = Mathf.Lerp(targetSize, _originalOrthographicSize, t);
-                _camera.orthographicSize = newSize;
+                _camera.orthographicSize = Mathf.Lerp(targetSize, _originalOrthographicSize, t);
 
                 // 计算锚点相对于相机中心的偏移
                 // 根据新的视野大小调整视口位置
@@ -281,8 +278,7 @@ namespace FensaVio
                     viewportAnchor.y, viewportAnchor.z));
 
                 // 计算偏移量
-                Vector3 offset = worldAnchor - adjustedViewportPos + _stretchOffset;
-                _stretchOffset = offset;
+                _stretchOffset = worldAnchor - adjustedViewportPos + _stretchOffset;
 
                 // 更新计时器
                 elapsed += Time.deltaTime;

@@ -129,8 +129,7 @@ namespace FensaVio
 
         public void WriteTexture(string path)
         {
-            byte[] bytes = fogTexture.EncodeToPNG();
-            System.IO.File.WriteAllBytes(path, bytes);
+            System.IO.File.WriteAllBytes(path, fogTexture.EncodeToPNG());
         }
 
         public void PlayFogAnim(LuaFunction call)

@@ -97,8 +97,7 @@ namespace FensaVio
                 return;
             }
 
-            PositionAnimSO newPositionAnimConfig = ResMgr.LoadScriptObj(path) as PositionAnimSO;
-            _positionAnimSo = newPositionAnimConfig;
+            _positionAnimSo = ResMgr.LoadScriptObj(path) as PositionAnimSO;
             currentPath = path;
             if (_positionAnimSo == null) // 没有位置动画配置则停止
             {

@@ -422,8 +422,7 @@ namespace FensaVio
             newScaleRatio = Mathf.Max(newScaleRatio, minScale);
 
             // 应用新的缩放比例
-            Vector3 newScale = initialScale * newScaleRatio;
-            fragment.localScale = newScale;
+            fragment.localScale = initialScale * newScaleRatio;
         }
         
         /// <summary>
