@@ -68,10 +68,10 @@ public class LandAreaMgr : MonoBehaviour, ILandAreaMgr
     
     /// <summary>
     /// Every TraverseArea call shares these and clears them on entry, so an isValid callback must
-    /// not start another traversal. The queue makes the fill breadth-first despite the name.
+    /// not start another traversal. The queue makes the fill breadth-first.
     /// </summary>
     HashSet<int> traversed = new();
-    Queue<int> stack = new();
+    Queue<int> queue = new();
     public void Awake()
     {
 
@@ -405,7 +405,7 @@ public class LandAreaMgr : MonoBehaviour, ILandAreaMgr
         endX = Math.Min(mapSize - 1, endX);
         endY = Math.Min(mapSize - 1, endY);
         traversed.Clear();
-        stack.Clear();
+        queue.Clear();
         // A centre off the map visits nothing, even when part of the rectangle lies on the map.
         if (!WithinMap(centerX, centerY))
         {
@@ -413,13 +413,13 @@ public class LandAreaMgr : MonoBehaviour, ILandAreaMgr
         }
 
         var index = Pos2Id(centerX, centerY);
-        stack.Enqueue(index);
+        queue.Enqueue(index);
         // Cells are marked on enqueue, so each is queued at most once.
         traversed.Add(index);
 
-        while (stack.Count > 0)
+        while (queue.Count > 0)
         {
-            int curPos = stack.Dequeue();
+            int curPos = queue.Dequeue();
 
             var curX = Id2X(curPos);
             var curY = Id2Y(curPos);
@@ -439,7 +439,7 @@ public class LandAreaMgr : MonoBehaviour, ILandAreaMgr
                             if (!traversed.Contains(nextIndex))
                             {
                                 traversed.Add(nextIndex);
-                                stack.Enqueue(nextIndex);
+                                queue.Enqueue(nextIndex);
                             }
                         }
                     }

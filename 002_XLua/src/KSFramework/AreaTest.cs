@@ -28,11 +28,11 @@ namespace KSFramework
             byte[] bytes = ResMgr.LoadTextBytes("DynamicRes/OutCity/Area/maptile1.bytes");
             Texture2D texture2D = new Texture2D(1000, 1000, TextureFormat.ARGB32, false);
             texture2D.filterMode = FilterMode.Point;
-            for (int index = 0; index < 1000; index++)
+            for (int y = 0; y < 1000; y++)
             {
-                for (int index1 = 0; index1 < 1000; index1++)
+                for (int x = 0; x < 1000; x++)
                 {
-                    texture2D.SetPixel(index1, index, tempColor[bytes[index * 1000 + index1]]);
+                    texture2D.SetPixel(x, y, tempColor[bytes[y * 1000 + x]]);
                 }
             }
             texture2D.Apply();

@@ -273,7 +273,7 @@ namespace KSFramework
             // Widen the outline inwards by one pixel per step
             for (int dist = 1; dist < MiniMapOutlineWidth; dist++)
             {
-                byte isBase = (byte)dist;
+                byte baseMark = (byte)dist;
                 byte mark = (byte)(dist + 1);
                 for (int i = 0; i < count; i++)
                 {
@@ -295,7 +295,7 @@ namespace KSFramework
                             if (xx < 0 || xx >= texW)
                                 continue;
                             int j = yy * texW + xx;
-                            if (s_outlineMask[j] == isBase && s_colorIds[j] == cid)
+                            if (s_outlineMask[j] == baseMark && s_colorIds[j] == cid)
                             {
                                 near = true;
                                 break;
@@ -318,7 +318,7 @@ namespace KSFramework
                         cid = 0;
                     }
                     Color c = Palette[cid];
-                    c.a = 1;
+                    c.a = MiniMapOutlineAlpha;
                     s_pixels[i] = c;
                 }
             }
@@ -346,7 +346,7 @@ namespace KSFramework
             // it.
             float cellScale = 3.3333333f;
             float acc = 0f;
-            int samples8 = 0;
+            int sampleCount = 0;
             for (int sy = 0; sy < MiniMapSSAA; sy++)
             {
                 for (int sx = 0; sx < MiniMapSSAA; sx++)
@@ -365,12 +365,12 @@ namespace KSFramework
                     float cu = Mathf.Repeat((mapPxSub / mapW) * cellScale, 0.25f);
                     float cv = Mathf.Repeat((mapPySub / mapH) * cellScale, 0.25f);
                     acc += SamplePointAlpha(u0 + cu, v0 + cv);
-                    samples8++;
+                    sampleCount++;
                 }
             }
-            if (samples8 <= 0)
+            if (sampleCount <= 0)
                 return 0f;
-            return acc / samples8;
+            return acc / sampleCount;
         }
 
         /// Point-sample the cell texture alpha at a normalized UV.
