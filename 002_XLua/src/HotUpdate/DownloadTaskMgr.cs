@@ -142,8 +142,7 @@ namespace HotUpdate
 
             // Removing callbacks does not stop a running download. A task with no callbacks left
             // finishes as soon as it is started.
-            var k = taskMap.ContainsKey(url);
-            if (k)
+            if (taskMap.ContainsKey(url))
             {
                 taskMap[url].DelCb(cb, pg);
             }

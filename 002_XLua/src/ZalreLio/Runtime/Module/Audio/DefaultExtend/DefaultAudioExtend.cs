@@ -343,8 +343,7 @@ namespace ZalreLio.Runtime.Module.Audio.DefaultExtend
         {
             // Music drops by reduceMusic, floored at 0. For example, 0.8 - 0.4 gives 0.4, and 0.3
             // - 0.4 gives 0.
-            var temp = MusicVolume - reduceMusic < 0 ? 0 : MusicVolume - reduceMusic;
-            MusicAudio.SetVolume(temp);
+            MusicAudio.SetVolume(MusicVolume - reduceMusic < 0 ? 0 : MusicVolume - reduceMusic);
             // The restore reads MusicVolume when the sound ends or stops. A change made in the
             // meantime is honoured, and a muted track stays at 0. No player is made when none is
             // left, as after a sound took the stopped music's.

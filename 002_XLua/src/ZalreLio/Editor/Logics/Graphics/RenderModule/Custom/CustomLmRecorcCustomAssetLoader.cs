@@ -24,8 +24,8 @@ namespace ZalreLio.Editor.Logics.Graphics.RenderModule.Custom
             configPath = $"Assets/BundleResources/{configPath}.asset";
             // Resources.Load is synchronous, so the callback runs before this method returns. It
             // receives null if no LightMapRecord exists at that path.
-            var jsonStr = Resources.Load<LightMapRecord>("LightMap/LightMapRecord");
-            callback(jsonStr);
+            var record = Resources.Load<LightMapRecord>("LightMap/LightMapRecord");
+            callback(record);
         }
     }
 }
