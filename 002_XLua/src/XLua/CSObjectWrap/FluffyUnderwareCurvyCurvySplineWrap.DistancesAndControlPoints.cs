@@ -32,10 +32,10 @@ namespace XLua.CSObjectWrap
                         // lua_tonumber yields a double, and the cast narrows it to float. A script
                         // value of 0.1 arrives as about 0.100000001, and very large distances lose
                         // low-order digits.
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         FluffyUnderware.Curvy.CurvyClamping _clamping;translator.Get(L, 3, out _clamping);
                         
-                            float gen_ret = gen_to_be_invoked.DistanceToTF( _t, _clamping );
+                            float gen_ret = gen_to_be_invoked.DistanceToTF( _distance, _clamping );
                             LuaAPI.lua_pushnumber(L, gen_ret);
                         
                         
@@ -48,9 +48,9 @@ namespace XLua.CSObjectWrap
                     // without a clamping mode.
                     if(LuaAPI.lua_gettop(L) == 2 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         
-                            float gen_ret = gen_to_be_invoked.DistanceToTF( _t );
+                            float gen_ret = gen_to_be_invoked.DistanceToTF( _distance );
                             LuaAPI.lua_pushnumber(L, gen_ret);
                         
                         
@@ -93,10 +93,10 @@ namespace XLua.CSObjectWrap
                     // which overload a given Lua call reaches.
                     if(LuaAPI.lua_gettop(L) == 3 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<FluffyUnderware.Curvy.CurvyClamping>(L, 3)) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         FluffyUnderware.Curvy.CurvyClamping _clamping;translator.Get(L, 3, out _clamping);
                         
-                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _t, _clamping );
+                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _distance, _clamping );
                             translator.Push(L, gen_ret);
                         
                         
@@ -105,9 +105,9 @@ namespace XLua.CSObjectWrap
                     }
                     if(LuaAPI.lua_gettop(L) == 2 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         
-                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _t );
+                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _distance );
                             translator.Push(L, gen_ret);
                         
                         
@@ -116,14 +116,14 @@ namespace XLua.CSObjectWrap
                     }
                     if(LuaAPI.lua_gettop(L) == 3 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<FluffyUnderware.Curvy.CurvyClamping>(L, 3)) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         float _off;
                         FluffyUnderware.Curvy.CurvyClamping _clamping;translator.Get(L, 3, out _clamping);
                         
                             // The out parameter has no Lua counterpart, so its value is pushed
                             // after the segment and Lua receives it as an extra result. The return
                             // count must match the number of pushes.
-                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _t, out _off, _clamping );
+                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _distance, out _off, _clamping );
                             translator.Push(L, gen_ret);
                             LuaAPI.lua_pushnumber(L, _off);
                             
@@ -134,10 +134,10 @@ namespace XLua.CSObjectWrap
                     }
                     if(LuaAPI.lua_gettop(L) == 2 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         float _off;
                         
-                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _t, out _off );
+                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _distance, out _off );
                             translator.Push(L, gen_ret);
                             LuaAPI.lua_pushnumber(L, _off);
                             
@@ -148,7 +148,7 @@ namespace XLua.CSObjectWrap
                     }
                     if(LuaAPI.lua_gettop(L) == 3 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<FluffyUnderware.Curvy.CurvyClamping>(L, 3)) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         float _off;
                         bool _left;
                         bool _right;
@@ -157,7 +157,7 @@ namespace XLua.CSObjectWrap
                             // Both out flags follow the offset, so Lua gets four results in this
                             // order: segment, offset, left, right. Reordering the pushes changes
                             // what scripts read in each position.
-                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _t, out _off, out _left, out _right, _clamping );
+                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _distance, out _off, out _left, out _right, _clamping );
                             translator.Push(L, gen_ret);
                             LuaAPI.lua_pushnumber(L, _off);
                             
@@ -171,12 +171,12 @@ namespace XLua.CSObjectWrap
                     }
                     if(LuaAPI.lua_gettop(L) == 2 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         float _off;
                         bool _left;
                         bool _right;
                         
-                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _t, out _off, out _left, out _right );
+                            FluffyUnderware.Curvy.CurvySplineSegment gen_ret = gen_to_be_invoked.DistanceToSegment( _distance, out _off, out _left, out _right );
                             translator.Push(L, gen_ret);
                             LuaAPI.lua_pushnumber(L, _off);
                             
@@ -219,10 +219,10 @@ namespace XLua.CSObjectWrap
                     // mode.
                     if(LuaAPI.lua_gettop(L) == 3 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<FluffyUnderware.Curvy.CurvyClamping>(L, 3)) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         FluffyUnderware.Curvy.CurvyClamping _clamping;translator.Get(L, 3, out _clamping);
                         
-                            float gen_ret = gen_to_be_invoked.ClampDistance( _t, _clamping );
+                            float gen_ret = gen_to_be_invoked.ClampDistance( _distance, _clamping );
                             LuaAPI.lua_pushnumber(L, gen_ret);
                         
                         
@@ -231,12 +231,12 @@ namespace XLua.CSObjectWrap
                     }
                     if(LuaAPI.lua_gettop(L) == 5 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<FluffyUnderware.Curvy.CurvyClamping>(L, 3) && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 5) == LuaTypes.LUA_TNUMBER) 
                     {
-                        float _tStart = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         FluffyUnderware.Curvy.CurvyClamping _clamping;translator.Get(L, 3, out _clamping);
                         float _distStart = (float)LuaAPI.lua_tonumber(L, 4);
                         float _distEnd = (float)LuaAPI.lua_tonumber(L, 5);
                         
-                            float gen_ret = gen_to_be_invoked.ClampDistance( _tStart, _clamping, _distStart, _distEnd );
+                            float gen_ret = gen_to_be_invoked.ClampDistance( _distance, _clamping, _distStart, _distEnd );
                             LuaAPI.lua_pushnumber(L, gen_ret);
                         
                         
@@ -248,7 +248,7 @@ namespace XLua.CSObjectWrap
                     // adds two distances.
                     if(LuaAPI.lua_gettop(L) == 4 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && translator.Assignable<FluffyUnderware.Curvy.CurvyClamping>(L, 4)) 
                     {
-                        float _t = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         // xlua_tointeger reads the index as a 32-bit int.
                         int _startCP = LuaAPI.xlua_tointeger(L, 3);
                         FluffyUnderware.Curvy.CurvyClamping _clamping;translator.Get(L, 4, out _clamping);
@@ -257,7 +257,7 @@ namespace XLua.CSObjectWrap
                             // a second result. Lua must read that second result to see the updated
                             // control point index, because the Lua variable it passed is not
                             // changed.
-                            float gen_ret = gen_to_be_invoked.ClampDistance( _t, ref _startCP, _clamping );
+                            float gen_ret = gen_to_be_invoked.ClampDistance( _distance, ref _startCP, _clamping );
                             LuaAPI.lua_pushnumber(L, gen_ret);
                             LuaAPI.xlua_pushinteger(L, _startCP);
                             
@@ -268,7 +268,7 @@ namespace XLua.CSObjectWrap
                     }
                     if(LuaAPI.lua_gettop(L) == 6 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && translator.Assignable<FluffyUnderware.Curvy.CurvyClamping>(L, 4) && LuaAPI.lua_type(L, 5) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 6) == LuaTypes.LUA_TNUMBER) 
                     {
-                        float _tStart = (float)LuaAPI.lua_tonumber(L, 2);
+                        float _distance = (float)LuaAPI.lua_tonumber(L, 2);
                         int _cpStart = LuaAPI.xlua_tointeger(L, 3);
                         FluffyUnderware.Curvy.CurvyClamping _clamping;translator.Get(L, 4, out _clamping);
                         float _distStart = (float)LuaAPI.lua_tonumber(L, 5);
@@ -276,7 +276,7 @@ namespace XLua.CSObjectWrap
                         
                             // The ref argument is handled as in the four-slot form. Lua receives
                             // the clamped distance first, then _cpStart as C# left it.
-                            float gen_ret = gen_to_be_invoked.ClampDistance( _tStart, ref _cpStart, _clamping, _distStart, _distEnd );
+                            float gen_ret = gen_to_be_invoked.ClampDistance( _distance, ref _cpStart, _clamping, _distStart, _distEnd );
                             LuaAPI.lua_pushnumber(L, gen_ret);
                             LuaAPI.xlua_pushinteger(L, _cpStart);
                             
