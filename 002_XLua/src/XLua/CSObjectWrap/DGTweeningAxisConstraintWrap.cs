@@ -21,14 +21,14 @@ namespace XLua.CSObjectWrap
             // 6 is None, X, Y, Z and W plus __CastFrom. Keep this count in step with the
             // registrations and the string branches.
             Utils.BeginClassRegister(type, L, null, 6, 0, 0);
-			Utils.RegisterObject(L, translator, -4, "None", DG.Tweening.AxisConstraint.None);
-            Utils.RegisterObject(L, translator, -4, "X", DG.Tweening.AxisConstraint.X);
-            Utils.RegisterObject(L, translator, -4, "Y", DG.Tweening.AxisConstraint.Y);
-            Utils.RegisterObject(L, translator, -4, "Z", DG.Tweening.AxisConstraint.Z);
-            Utils.RegisterObject(L, translator, -4, "W", DG.Tweening.AxisConstraint.W);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "None", DG.Tweening.AxisConstraint.None);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "X", DG.Tweening.AxisConstraint.X);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Y", DG.Tweening.AxisConstraint.Y);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Z", DG.Tweening.AxisConstraint.Z);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "W", DG.Tweening.AxisConstraint.W);
 			
 			
-			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "__CastFrom", __CastFrom);
 			
 			Utils.EndClassRegister(type, L, translator);
         }

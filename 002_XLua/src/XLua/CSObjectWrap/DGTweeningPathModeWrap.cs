@@ -17,7 +17,7 @@ namespace XLua.CSObjectWrap
 
             Utils.BeginClassRegister(type, L, null, 5, 0, 0);
 			Utils.RegisterEnumType(L, typeof(DG.Tweening.PathMode));
-			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "__CastFrom", __CastFrom);
 			Utils.EndClassRegister(type, L, translator);
         }
 		

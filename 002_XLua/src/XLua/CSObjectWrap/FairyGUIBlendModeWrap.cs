@@ -23,23 +23,23 @@ namespace XLua.CSObjectWrap
             // RegisterObject line and a branch in the string chain. Otherwise it is reachable by
             // only one of the two routes.
             Utils.BeginClassRegister(type, L, null, 14, 0, 0);
-			// Each name maps to its C# value. -4 is the class table counted from the stack top.
-			Utils.RegisterObject(L, translator, -4, "Normal", FairyGUI.BlendMode.Normal);
-            Utils.RegisterObject(L, translator, -4, "None", FairyGUI.BlendMode.None);
-            Utils.RegisterObject(L, translator, -4, "Add", FairyGUI.BlendMode.Add);
-            Utils.RegisterObject(L, translator, -4, "Multiply", FairyGUI.BlendMode.Multiply);
-            Utils.RegisterObject(L, translator, -4, "Screen", FairyGUI.BlendMode.Screen);
-            Utils.RegisterObject(L, translator, -4, "Erase", FairyGUI.BlendMode.Erase);
-            Utils.RegisterObject(L, translator, -4, "Mask", FairyGUI.BlendMode.Mask);
-            Utils.RegisterObject(L, translator, -4, "Below", FairyGUI.BlendMode.Below);
-            Utils.RegisterObject(L, translator, -4, "Off", FairyGUI.BlendMode.Off);
-            Utils.RegisterObject(L, translator, -4, "One_OneMinusSrcAlpha", FairyGUI.BlendMode.One_OneMinusSrcAlpha);
-            Utils.RegisterObject(L, translator, -4, "Custom1", FairyGUI.BlendMode.Custom1);
-            Utils.RegisterObject(L, translator, -4, "Custom2", FairyGUI.BlendMode.Custom2);
-            Utils.RegisterObject(L, translator, -4, "Custom3", FairyGUI.BlendMode.Custom3);
+			// Each name maps to its C# value. CLS_IDX is the class table counted from the stack top.
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Normal", FairyGUI.BlendMode.Normal);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "None", FairyGUI.BlendMode.None);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Add", FairyGUI.BlendMode.Add);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Multiply", FairyGUI.BlendMode.Multiply);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Screen", FairyGUI.BlendMode.Screen);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Erase", FairyGUI.BlendMode.Erase);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Mask", FairyGUI.BlendMode.Mask);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Below", FairyGUI.BlendMode.Below);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Off", FairyGUI.BlendMode.Off);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "One_OneMinusSrcAlpha", FairyGUI.BlendMode.One_OneMinusSrcAlpha);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Custom1", FairyGUI.BlendMode.Custom1);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Custom2", FairyGUI.BlendMode.Custom2);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Custom3", FairyGUI.BlendMode.Custom3);
 			
 			
-			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "__CastFrom", __CastFrom);
 			
 			Utils.EndClassRegister(type, L, translator);
         }

@@ -18,13 +18,13 @@ namespace XLua.CSObjectWrap
             // 5 is the four curve kinds plus __CastFrom. Keep this count, the RegisterObject lines
             // and the string branches below in step.
             Utils.BeginClassRegister(type, L, null, 5, 0, 0);
-			Utils.RegisterObject(L, translator, -4, "CRSpline", FairyGUI.GPathPoint.CurveType.CRSpline);
-            Utils.RegisterObject(L, translator, -4, "Bezier", FairyGUI.GPathPoint.CurveType.Bezier);
-            Utils.RegisterObject(L, translator, -4, "CubicBezier", FairyGUI.GPathPoint.CurveType.CubicBezier);
-            Utils.RegisterObject(L, translator, -4, "Straight", FairyGUI.GPathPoint.CurveType.Straight);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "CRSpline", FairyGUI.GPathPoint.CurveType.CRSpline);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Bezier", FairyGUI.GPathPoint.CurveType.Bezier);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "CubicBezier", FairyGUI.GPathPoint.CurveType.CubicBezier);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Straight", FairyGUI.GPathPoint.CurveType.Straight);
 			
 			
-			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "__CastFrom", __CastFrom);
 			
 			Utils.EndClassRegister(type, L, translator);
         }

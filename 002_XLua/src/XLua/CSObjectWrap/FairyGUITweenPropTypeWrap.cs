@@ -25,31 +25,31 @@ namespace XLua.CSObjectWrap
             // needs this count raised, a RegisterObject line and a branch in the string chain
             // below. Otherwise scripts could reach it by one route but not the other.
             Utils.BeginClassRegister(type, L, null, 19, 0, 0);
-			// -4 is the class table that BeginClassRegister left on the stack, counted from the
+			// CLS_IDX is the class table that BeginClassRegister left on the stack, counted from the
 			// top. The stack must be back at the same depth after each registration, or later
 			// lines would write into the wrong slot.
-			Utils.RegisterObject(L, translator, -4, "None", FairyGUI.TweenPropType.None);
-            Utils.RegisterObject(L, translator, -4, "X", FairyGUI.TweenPropType.X);
-            Utils.RegisterObject(L, translator, -4, "Y", FairyGUI.TweenPropType.Y);
-            Utils.RegisterObject(L, translator, -4, "Z", FairyGUI.TweenPropType.Z);
-            Utils.RegisterObject(L, translator, -4, "XY", FairyGUI.TweenPropType.XY);
-            Utils.RegisterObject(L, translator, -4, "Position", FairyGUI.TweenPropType.Position);
-            Utils.RegisterObject(L, translator, -4, "Width", FairyGUI.TweenPropType.Width);
-            Utils.RegisterObject(L, translator, -4, "Height", FairyGUI.TweenPropType.Height);
-            Utils.RegisterObject(L, translator, -4, "Size", FairyGUI.TweenPropType.Size);
-            Utils.RegisterObject(L, translator, -4, "ScaleX", FairyGUI.TweenPropType.ScaleX);
-            Utils.RegisterObject(L, translator, -4, "ScaleY", FairyGUI.TweenPropType.ScaleY);
-            Utils.RegisterObject(L, translator, -4, "Scale", FairyGUI.TweenPropType.Scale);
-            Utils.RegisterObject(L, translator, -4, "Rotation", FairyGUI.TweenPropType.Rotation);
-            Utils.RegisterObject(L, translator, -4, "RotationX", FairyGUI.TweenPropType.RotationX);
-            Utils.RegisterObject(L, translator, -4, "RotationY", FairyGUI.TweenPropType.RotationY);
-            Utils.RegisterObject(L, translator, -4, "Alpha", FairyGUI.TweenPropType.Alpha);
-            Utils.RegisterObject(L, translator, -4, "Progress", FairyGUI.TweenPropType.Progress);
-            Utils.RegisterObject(L, translator, -4, "Color", FairyGUI.TweenPropType.Color);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "None", FairyGUI.TweenPropType.None);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "X", FairyGUI.TweenPropType.X);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Y", FairyGUI.TweenPropType.Y);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Z", FairyGUI.TweenPropType.Z);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "XY", FairyGUI.TweenPropType.XY);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Position", FairyGUI.TweenPropType.Position);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Width", FairyGUI.TweenPropType.Width);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Height", FairyGUI.TweenPropType.Height);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Size", FairyGUI.TweenPropType.Size);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ScaleX", FairyGUI.TweenPropType.ScaleX);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "ScaleY", FairyGUI.TweenPropType.ScaleY);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Scale", FairyGUI.TweenPropType.Scale);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Rotation", FairyGUI.TweenPropType.Rotation);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "RotationX", FairyGUI.TweenPropType.RotationX);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "RotationY", FairyGUI.TweenPropType.RotationY);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Alpha", FairyGUI.TweenPropType.Alpha);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Progress", FairyGUI.TweenPropType.Progress);
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Color", FairyGUI.TweenPropType.Color);
 			
 			
 			// Scripts call this with a number or a member name, for example __CastFrom("Alpha").
-			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "__CastFrom", __CastFrom);
 			
 			Utils.EndClassRegister(type, L, translator);
         }

@@ -24,7 +24,7 @@ namespace XLua.CSObjectWrap
 			
 				
 			
-			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "__CastFrom", __CastFrom);
 			
 				
 			
